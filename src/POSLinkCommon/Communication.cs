@@ -6,6 +6,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using POSLinkCore;
+using CommunicationSetting = POSLinkCore.CommunicationSetting;
 using System.Threading;
 using System.Diagnostics;
 using System.Security.Cryptography.X509Certificates;

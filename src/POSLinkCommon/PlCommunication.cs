@@ -1,4 +1,3 @@
-using Log;
 using POSLinkCore.CommunicationSetting;
 
 namespace POSLinkCommon

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Log;
 using POSLinkCore.CommunicationSetting;
 
 namespace POSLinkCommon

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
-using Log;
 using POSLinkCore.CommunicationSetting;
 
 namespace POSLinkCommon

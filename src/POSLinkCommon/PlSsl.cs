@@ -32,7 +32,7 @@ namespace POSLinkCommon
       return true;
     }
 
-    public override POSLinkCore.ConnectErrorCode Connect()
+    public override ConnectErrorCode Connect()
     {
       try
       {
@@ -59,13 +59,13 @@ namespace POSLinkCommon
           _tcpClient.Close();
         }
         Console.WriteLine("{0}", ex);
-        Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-        return POSLinkCore.ConnectErrorCode.Error;
+        Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+        return ConnectErrorCode.Error;
       }
-      return POSLinkCore.ConnectErrorCode.Ok;
+      return ConnectErrorCode.Ok;
     }
 
-    public override POSLinkCore.ConnectErrorCode ConnectJson()
+    public override ConnectErrorCode ConnectJson()
     {
    
       try
@@ -92,28 +92,28 @@ namespace POSLinkCommon
         {
           _tcpClient.Close();
         }
-        Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-        return POSLinkCore.ConnectErrorCode.Error;
+        Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+        return ConnectErrorCode.Error;
       }
-      return POSLinkCore.ConnectErrorCode.Ok;
+      return ConnectErrorCode.Ok;
     }
 
-    public override POSLinkCore.SendErrorCode Send(byte[] msg)
+    public override SendErrorCode Send(byte[] msg)
     {
       const int RETRY = 3;
       for (int retryTime = 0; retryTime < RETRY; retryTime++)  // Fail to receive ACK, then retry
       {
-        if (_tcpClient == null || _tcpClient.Connected == false) return POSLinkCore.SendErrorCode.ConnectError;
+        if (_tcpClient == null || _tcpClient.Connected == false) return SendErrorCode.ConnectError;
 
-        Log.ConvertMessage(Encoding.UTF8.GetBytes("<Masked Data>"), Log.ConvertMessageTypeEnum.Send);
+        Common.Log.ConvertMessage(Encoding.UTF8.GetBytes("<Masked Data>"), Log.ConvertMessageTypeEnum.Send);
         try
         {
           _sslStream.Write(msg);
         }
         catch (Exception ex)
         {
-          Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-          return POSLinkCore.SendErrorCode.SendDataError;
+          Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+          return SendErrorCode.SendDataError;
         }
 
         byte[] buffer = new byte[1];
@@ -127,7 +127,7 @@ namespace POSLinkCommon
           {
             if(retryTime == RETRY - 1) //Last try
             {
-              return POSLinkCore.SendErrorCode.ReceiveAckTimeout;
+              return SendErrorCode.ReceiveAckTimeout;
             }
             else
             {
@@ -171,17 +171,17 @@ namespace POSLinkCommon
             else
             {
 
-              Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-              return POSLinkCore.SendErrorCode.ReceiveAckError;
+              Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+              return SendErrorCode.ReceiveAckError;
             }
           }
           if (read < 0)
           {
-            return POSLinkCore.SendErrorCode.ReceiveAckError;
+            return SendErrorCode.ReceiveAckError;
           }
         } while (read == 0);
 
-        Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
+        Common.Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
         if (buffer != null)
         {
             if (buffer[0] == 0x06)
@@ -191,14 +191,14 @@ namespace POSLinkCommon
             }
             else if (buffer[0] != 0x00 && buffer[0] != 0x15)
             {
-                return POSLinkCore.SendErrorCode.ReceiveAckError;
+                return SendErrorCode.ReceiveAckError;
             }
         }
       }
-      return POSLinkCore.SendErrorCode.Ok;
+      return SendErrorCode.Ok;
     }
 
-    public override POSLinkCore.SendErrorCode SendJson(byte[] msg, int index, bool isGeneralJson)
+    public override SendErrorCode SendJson(byte[] msg, int index, bool isGeneralJson)
     {
       if (isGeneralJson)
       {
@@ -211,17 +211,17 @@ namespace POSLinkCommon
       const int RETRY = 3;
       for (int retryTime = 0; retryTime < RETRY; retryTime++)  // Fail to receive ACK, then retry
       {
-        if (_tcpClient == null || _tcpClient.Connected == false) return POSLinkCore.SendErrorCode.ConnectError;
+        if (_tcpClient == null || _tcpClient.Connected == false) return SendErrorCode.ConnectError;
 
-        Log.ConvertMessageJson(msg, Log.ConvertMessageTypeEnum.Send);
+        Common.Log.ConvertMessageJson(msg, Log.ConvertMessageTypeEnum.Send);
         try
         {
           _sslStream.Write(msg);
         }
         catch (Exception ex)
         {
-          Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-          return POSLinkCore.SendErrorCode.SendDataError;
+          Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+          return SendErrorCode.SendDataError;
         }
 
         int len = 16;
@@ -242,11 +242,11 @@ namespace POSLinkCommon
           {
             if (retryTime == RETRY - 1)//Last try
             {
-              return POSLinkCore.SendErrorCode.ReceiveAckTimeout;
+              return SendErrorCode.ReceiveAckTimeout;
             }
             else
             {
-                Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
+                Common.Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
             }
             break;
           }
@@ -271,13 +271,13 @@ namespace POSLinkCommon
           }
           catch (Exception ex)
           {
-            Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-            return POSLinkCore.SendErrorCode.ReceiveAckError;
+            Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+            return SendErrorCode.ReceiveAckError;
           }
 
           if (read < 0)
           {
-            return POSLinkCore.SendErrorCode.ReceiveAckError;
+            return SendErrorCode.ReceiveAckError;
           }
           if (read == 0)
           {
@@ -290,7 +290,7 @@ namespace POSLinkCommon
             break;
           }
         }
-        Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
+        Common.Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
 
         byte[] ackPackage;
         if (isGeneralJson)
@@ -319,7 +319,7 @@ namespace POSLinkCommon
           }
           else
           {
-            return POSLinkCore.SendErrorCode.ReceiveAckError;
+            return SendErrorCode.ReceiveAckError;
           }
         }
         else
@@ -327,19 +327,19 @@ namespace POSLinkCommon
           var ackRestored = Encoding.UTF8.GetString(buffer);
           var ackOriginal = Encoding.UTF8.GetString(ackPackage);
           if (ackRestored != ackOriginal) {
-            return POSLinkCore.SendErrorCode.ReceiveAckError;
+            return SendErrorCode.ReceiveAckError;
           }
           break;
         }
       }
-      return POSLinkCore.SendErrorCode.Ok;
+      return SendErrorCode.Ok;
     }
 
-    public override POSLinkCore.ReceiveErrorCode Receive(out byte[] buffer, int timeout)
+    public override ReceiveErrorCode Receive(out byte[] buffer, int timeout)
     {
       buffer = null;
       if (_tcpClient == null || _tcpClient.Connected == false)
-        return POSLinkCore.ReceiveErrorCode.ConnectError;
+        return ReceiveErrorCode.ConnectError;
       int len = 1000;
       byte[] reads = new byte[len];
       byte[] total = null;
@@ -354,20 +354,20 @@ namespace POSLinkCommon
         TimeSpan t = DateTime.Now - beforeDT;
         if (t.TotalMilliseconds > timeout)
         {
-          return POSLinkCore.ReceiveErrorCode.ReceiveDataTimeout;
+          return ReceiveErrorCode.ReceiveDataTimeout;
         }
         if(isCanceled)
         {
           isCanceled = false;
           var cancelPk = packCancel();
-          Log.ConvertMessage(cancelPk, Log.ConvertMessageTypeEnum.Send);        
+          Common.Log.ConvertMessage(cancelPk, Log.ConvertMessageTypeEnum.Send);        
           try
           {
             _sslStream.Write(cancelPk);
           }
           catch (Exception ex)
           {
-            Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+            Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
           }
         }
         int read = -1;
@@ -399,14 +399,14 @@ namespace POSLinkCommon
           else
           {
 
-            Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-            return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+            Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+            return ReceiveErrorCode.ReceiveDataError;
           }
         }
 
         if (read < 0)
         {
-          return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+          return ReceiveErrorCode.ReceiveDataError;
         }
         if (read == 0)
         {
@@ -429,9 +429,9 @@ namespace POSLinkCommon
             {
               byte[] b = new byte[read];
               Array.Copy(reads, 0, b, 0, read);
-              Log.ConvertMessage(b, Log.ConvertMessageTypeEnum.Receive);
+              Common.Log.ConvertMessage(b, Log.ConvertMessageTypeEnum.Receive);
 
-              return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+              return ReceiveErrorCode.ReceiveDataError;
             }
             bSTX = true;
           }
@@ -471,43 +471,43 @@ namespace POSLinkCommon
         }
       }
 
-      Log.ConvertMessage(Encoding.UTF8.GetBytes("<Masked Data>"), Log.ConvertMessageTypeEnum.Receive);
+      Common.Log.ConvertMessage(Encoding.UTF8.GetBytes("<Masked Data>"), Log.ConvertMessageTypeEnum.Receive);
       byte[] data = new byte[total.Length - 2];
       Array.Copy(total, 1, data, 0, total.Length - 2);
       byte checkLrc = total[total.Length - 1];
       if (Common.CreateLrc(data) != checkLrc)
       {
-        return POSLinkCore.ReceiveErrorCode.LrcError;
+        return ReceiveErrorCode.LrcError;
       }
 
       buffer = new byte[total.Length];
       Array.Copy(total, 0, buffer, 0, total.Length);
       if (Encoding.GetEncoding("iso-8859-1").GetString(total).Substring(3, 3) == "A35")
       {
-        return POSLinkCore.ReceiveErrorCode.Ok;
+        return ReceiveErrorCode.Ok;
       }
 
       byte[] Ack = new byte[1] { 0x06 };
-      Log.ConvertMessage(Ack, Log.ConvertMessageTypeEnum.Send);
+      Common.Log.ConvertMessage(Ack, Log.ConvertMessageTypeEnum.Send);
       try
       {
         _sslStream.Write(Ack);
       }
       catch (Exception ex)
       {
-        Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-        return POSLinkCore.ReceiveErrorCode.SendAckError;
+        Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+        return ReceiveErrorCode.SendAckError;
       }
 
-      return POSLinkCore.ReceiveErrorCode.Ok;
+      return ReceiveErrorCode.Ok;
     }
 
-    public override POSLinkCore.ReceiveErrorCode ReceiveJson(out byte[] buffer, int timeout, bool isGeneralJson)
+    public override ReceiveErrorCode ReceiveJson(out byte[] buffer, int timeout, bool isGeneralJson)
     {
 
       buffer = null;
       if (_tcpClient == null || _tcpClient.Connected == false)
-        return POSLinkCore.ReceiveErrorCode.ConnectError;
+        return ReceiveErrorCode.ConnectError;
       int len = 1000;
       byte[] reads = new byte[len];
       byte[] total = null;
@@ -527,20 +527,20 @@ namespace POSLinkCommon
         TimeSpan t = DateTime.Now - beforeDT;
         if (t.TotalMilliseconds > timeout)
         {
-          return POSLinkCore.ReceiveErrorCode.ReceiveDataTimeout;
+          return ReceiveErrorCode.ReceiveDataTimeout;
         }
         if (isCanceled)
         {
           isCanceled = false;
           var cancelPk = packCancel(true);
-          Log.ConvertMessage(cancelPk, Log.ConvertMessageTypeEnum.Send);
+          Common.Log.ConvertMessage(cancelPk, Log.ConvertMessageTypeEnum.Send);
 
           try
           {
             _sslStream.Write(cancelPk);
           }
           catch (Exception ex) {
-            Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+            Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
           }
         }
         int read = -1;
@@ -562,7 +562,7 @@ namespace POSLinkCommon
 
         if (read < 0)
         {
-          return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+          return ReceiveErrorCode.ReceiveDataError;
         }
         if (read == 0)
         {
@@ -589,16 +589,16 @@ namespace POSLinkCommon
               }
               catch (Exception ex)
               {
-                Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-                return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+                Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+                return ReceiveErrorCode.ReceiveDataError;
               }
 
               bHead = true;
             }
             else
             {
-              Log.WriteLog(Log.LogTypeEnum.ERROR, (Encoding.UTF8.GetString(reads)));
-              return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+              Common.Log.WriteLog(Log.LogTypeEnum.ERROR, (Encoding.UTF8.GetString(reads)));
+              return ReceiveErrorCode.ReceiveDataError;
             }
           }
 
@@ -607,7 +607,7 @@ namespace POSLinkCommon
             length = length - read;
             if (length < 0)
             {
-              return POSLinkCore.ReceiveErrorCode.ReceiveDataError;
+              return ReceiveErrorCode.ReceiveDataError;
             }
             if (length == 0)
             {
@@ -626,12 +626,12 @@ namespace POSLinkCommon
       }
 
       //Remove version
-      Log.ConvertMessageJson(total, Log.ConvertMessageTypeEnum.Receive);
+      Common.Log.ConvertMessageJson(total, Log.ConvertMessageTypeEnum.Receive);
       buffer = new byte[total.Length - version_len];
       Array.Copy(total, version_len, buffer, 0, buffer.Length);
       if (Encoding.UTF8.GetString(buffer).Contains("\"command\":\"ReportStatus\"")) // Return for Report Status
       {
-        return POSLinkCore.ReceiveErrorCode.Ok;
+        return ReceiveErrorCode.Ok;
       }
 
       byte[] ackPackage;
@@ -653,18 +653,18 @@ namespace POSLinkCommon
         ackPackage[ackPackage.Length - 1] = 0x06;
       }
 
-      Log.ConvertMessage(ackPackage, Log.ConvertMessageTypeEnum.Send);
+      Common.Log.ConvertMessage(ackPackage, Log.ConvertMessageTypeEnum.Send);
       try
       {
         _sslStream.Write(ackPackage);
       }
       catch (Exception ex)
       {
-        Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
-        return POSLinkCore.ReceiveErrorCode.SendAckError;
+        Common.Log.WriteLog(Log.LogTypeEnum.ERROR, ex.Message);
+        return ReceiveErrorCode.SendAckError;
       }
 
-      return POSLinkCore.ReceiveErrorCode.Ok;
+      return ReceiveErrorCode.Ok;
     }
 
     public override void ReceiveEot()
@@ -699,7 +699,7 @@ namespace POSLinkCommon
 
         if (read > 0)
         {
-          Log.ConvertMessage(eot, Log.ConvertMessageTypeEnum.Receive);
+          Common.Log.ConvertMessage(eot, Log.ConvertMessageTypeEnum.Receive);
           break;
         }
       }
@@ -754,7 +754,7 @@ namespace POSLinkCommon
         
       }
 
-      Log.ConvertMessage(eot, Log.ConvertMessageTypeEnum.Receive);
+      Common.Log.ConvertMessage(eot, Log.ConvertMessageTypeEnum.Receive);
     }
 
     public override void Close()

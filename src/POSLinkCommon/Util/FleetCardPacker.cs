@@ -113,8 +113,8 @@ namespace POSLinkCommon.Util
                 temp += Common.ArrayPlaceSeparator;
             }
 
-            // Unknown marks a usage code that isn't set; only other values are written.
-            if (request.VehicleUsageCode != POSLinkSemiIntegration.Util.FleetCardRequest.VehicleUsageCodeEnum.Unknown)
+            // NotSet marks a usage code that isn't set; only other values are written.
+            if (request.VehicleUsageCode != POSLinkSemiIntegration.Const.VehicleUsageCode.NotSet)
             {
                 temp += "VEHICLEUSAGECODE=";
                 temp += Common.ParseVehicleUsageCodeToString(request.VehicleUsageCode);

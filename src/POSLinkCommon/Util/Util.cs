@@ -2,7 +2,6 @@ using POSLinkSemiIntegration.Util;
 using System;
 using System.Collections.Generic;
 using POSLinkSemiIntegration;
-using POSLinkCore.Util;
 using POSLinkAdmin.Util;
 
 namespace POSLinkCommon.Util

@@ -50,7 +50,7 @@ namespace POSLinkSemiIntegration.Transaction
         /// <summary>
         /// Transaction Type
         /// </summary>
-        public Const.TransactionType TransactionType { get { return Common.ParseStringToTransactionType(_transactionType); } set { _transactionType = Common.ParseTransactionTypeToString(value); } }
+        public POSLinkAdmin.Const.TransactionType TransactionType { get { return Common.ParseStringToTransactionType(_transactionType); } set { _transactionType = Common.ParseTransactionTypeToString(value); } }
         /// <summary>
         /// EmitDefaultValue = false drops this key when the value is null. The getter turns an
         /// empty string into null, so both "" and null leave the key out of the frame.
@@ -183,7 +183,7 @@ namespace POSLinkSemiIntegration.Transaction
         /// <summary>
         /// Original Transaction Type
         /// </summary>
-        public Const.TransactionType OriginalTransactionType { get { return Common.ParseStringToTransactionType(_originalTransactionType); } set { _originalTransactionType = Common.ParseTransactionTypeToString(value); } }
+        public POSLinkAdmin.Const.TransactionType OriginalTransactionType { get { return Common.ParseStringToTransactionType(_originalTransactionType); } set { _originalTransactionType = Common.ParseTransactionTypeToString(value); } }
         /// <summary>
         /// As with transactionType, an empty string is sent as absent rather than as an empty
         /// value.

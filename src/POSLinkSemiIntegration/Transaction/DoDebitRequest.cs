@@ -42,7 +42,7 @@ namespace POSLinkSemiIntegration.Transaction
         /// <summary>
         /// Transaction Type
         /// </summary>
-        public Const.TransactionType TransactionType { get { return Common.ParseStringToTransactionType(_transactionType); } set { _transactionType = Common.ParseTransactionTypeToString(value); } }
+        public POSLinkAdmin.Const.TransactionType TransactionType { get { return Common.ParseStringToTransactionType(_transactionType); } set { _transactionType = Common.ParseTransactionTypeToString(value); } }
         /// <summary>
         /// A null or empty string is omitted from the frame, because the getter maps "" to null and
         /// EmitDefaultValue = false skips null.
@@ -155,7 +155,7 @@ namespace POSLinkSemiIntegration.Transaction
         /// <summary>
         /// Original Transaction Type
         /// </summary>
-        public Const.TransactionType OriginalTransactionType { get { return Common.ParseStringToTransactionType(_originalTransactionType); } set { _originalTransactionType = Common.ParseTransactionTypeToString(value); } }
+        public POSLinkAdmin.Const.TransactionType OriginalTransactionType { get { return Common.ParseStringToTransactionType(_originalTransactionType); } set { _originalTransactionType = Common.ParseTransactionTypeToString(value); } }
         /// <summary>
         /// An empty originalTransactionType is treated as absent, the same as null.
         /// </summary>

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
-using Resources;
 
 namespace POSLinkSemiIntegration.Transaction
 {
@@ -187,7 +186,7 @@ namespace POSLinkSemiIntegration.Transaction
         {
             try
             {
-                POSLinkCommon.Tool tool = new POSLinkCommon.Tool();
+                Tool tool = new Tool();
                 // The settings come from the shared tool, so the whole library parses dates and
                 // other custom formats the same way.
                 var pm = new DataContractJsonSerializer(typeof(DoQrPaymentResponse), tool.GetJsonSerializerSettings());

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
-using Resources;
 
 namespace POSLinkSemiIntegration.Transaction
 {
@@ -100,7 +99,7 @@ namespace POSLinkSemiIntegration.Transaction
         {
             try
             {
-                POSLinkCommon.Tool tool = new POSLinkCommon.Tool();
+                Tool tool = new Tool();
                 var pm = new DataContractJsonSerializer(typeof(GetCardInformationResponse), tool.GetJsonSerializerSettings());
                 MemoryStream memory = new MemoryStream(POSLinkCommon.JsonResponseMainModule.GetProperty(buffer));
                 var m = pm.ReadObject(memory) as GetCardInformationResponse;

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using POSLinkCommon;
-using POSLinkCommon.Log;
 using POSLinkCommon.Transaction;
-using Resources;
 
 namespace POSLinkSemiIntegration.Transaction
 {
