@@ -110,7 +110,7 @@ namespace POSLinkCommon
             // directory.
             if (string.IsNullOrEmpty(LogSetting.FilePath) || LogSetting.FilePath == ".\\")
             {
-                LogSetting.FilePath = Environment.CurrentDirectory;
+                LogSetting.FilePath = Environment.CurrentDirectory + Path.DirectorySeparatorChar;
             }
             else
             {
@@ -450,7 +450,7 @@ namespace POSLinkCommon
 
             if (string.IsNullOrEmpty(LogSetting.FilePath) || LogSetting.FilePath == ".\\")
             {
-                LogSetting.FilePath = Environment.CurrentDirectory;
+                LogSetting.FilePath = Environment.CurrentDirectory + Path.DirectorySeparatorChar;
             }
             else
             {
