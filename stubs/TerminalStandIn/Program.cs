@@ -26,6 +26,7 @@ namespace TerminalStandIn
             using (StandIn standIn = StandIn.Start(settings))
             {
                 Console.WriteLine("terminal stand-in listening on 127.0.0.1:" + standIn.Port);
+                Console.WriteLine("TLS on " + standIn.SslPort + ", HTTP on " + standIn.HttpPort + ", HTTPS on " + standIn.HttpsPort + ", service " + settings.PackageName);
                 Thread.Sleep(Timeout.Infinite);
             }
             return 0;
