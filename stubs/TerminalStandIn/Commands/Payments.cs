@@ -1,6 +1,7 @@
 // STAND-IN for the payment terminal: what every payment command shares. A payment is approved for
 // the amount asked for (with its tip, cash back and fees), gets a new reference number and goes
-// into the open batch, or into the store-and-forward records while the stand-in is offline.
+// into the open batch, or into the store-and-forward records while the stand-in is offline. An
+// inquiry needs no amount and goes nowhere.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -57,7 +58,7 @@ namespace TerminalStandIn
                     record.Amount = original.Amount;
                     record.Card = original.Card;
                 }
-                else
+                else if (transactionType != Wire.Inquiry)
                 {
                     if (amount.At(0) == "")
                     {
@@ -68,7 +69,7 @@ namespace TerminalStandIn
                 record.Number = NextRecordNumber();
                 record.ReferenceNumber = NextReferenceNumber();
                 record.AuthorizationCode = record.ReferenceNumber.PadLeft(6, '0');
-                if (transactionType != Wire.Void)
+                if (transactionType != Wire.Void && transactionType != Wire.Inquiry)
                 {
                     (Settings.Offline ? SafRecords : OpenBatch).Add(record);
                 }
