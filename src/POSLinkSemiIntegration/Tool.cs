@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
 using POSLinkCommon;
@@ -34,6 +35,21 @@ namespace POSLinkSemiIntegration
             // each time a frame is packed.
             Common.KnowTypeList.AddRange(KnowTypeList);
             return jsonRequestMainModule.Pack(Common.KnowTypeList);
+        }
+        /// <summary>
+        /// Sends one request as JSON and, when the exchange went through, reads the first reply
+        /// with unpack; a reply that unpack can't read gives UnpackResponseError.
+        /// </summary>
+        internal static POSLinkAdmin.ExecutionResult DoJson(Communication communication, byte[] request, Func<byte[], bool> unpack)
+        {
+            List<byte[]> replies;
+            POSLinkAdmin.ExecutionResult result = new POSLinkAdmin.ExecutionResult();
+            result.SetErrorCode(ExecutionResultTools.ParseToAdminExecutionCode(communication.DoJsonProcess(new List<byte[]> { request }, out replies, Communication.ConnectType.Long, true)));
+            if (result.GetErrorCode() == POSLinkAdmin.ExecutionResult.Code.OK && replies.Count > 0 && !unpack(replies[0]))
+            {
+                result.SetErrorCode(POSLinkAdmin.ExecutionResult.Code.UnpackResponseError);
+            }
+            return result;
         }
         /// <summary>
         /// Type information is never written into the JSON, and dictionaries use plain key/value

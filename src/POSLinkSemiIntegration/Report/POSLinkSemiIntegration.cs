@@ -127,7 +127,7 @@ namespace POSLinkSemiIntegration.Batch {
         private int _protocalFlag;
 
         /// <summary>
-        /// protocalFlag defaults to 0 and is stored but not read by any method of this class.
+        /// protocalFlag defaults to 0, SEMI; SOCKET sends each request as JSON.
         /// </summary>
         internal Batch(Communication communication, int protocalFlag = 0)
         {
@@ -149,6 +149,12 @@ namespace POSLinkSemiIntegration.Batch {
                 ExecutionResult result = new ExecutionResult();
                 result.SetErrorCode(ExecutionResult.Code.RequestInvalid);
                 return result;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> _BatchCloseRequestBufferList = new List<byte[]>();
@@ -184,6 +190,12 @@ namespace POSLinkSemiIntegration.Batch {
                 return result;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> _ForceBatchCloseRequestBufferList = new List<byte[]>();
             _ForceBatchCloseRequestBufferList.Add(POSLinkCommon.Batch.ForceBatchClosePacker.Pack(request));
 
@@ -209,6 +221,12 @@ namespace POSLinkSemiIntegration.Batch {
                 ExecutionResult result = new ExecutionResult();
                 result.SetErrorCode(ExecutionResult.Code.RequestInvalid);
                 return result;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> _BatchClearRequestBufferList = new List<byte[]>();
@@ -238,6 +256,12 @@ namespace POSLinkSemiIntegration.Batch {
                 return result;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> _SafUploadRequestBufferList = new List<byte[]>();
             _SafUploadRequestBufferList.Add(POSLinkCommon.Batch.SafUploadPacker.Pack(request));
 
@@ -265,6 +289,12 @@ namespace POSLinkSemiIntegration.Batch {
                 return result;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> _DeleteSafFileRequestBufferList = new List<byte[]>();
             _DeleteSafFileRequestBufferList.Add(POSLinkCommon.Batch.DeleteSafFilePacker.Pack(request));
 
@@ -290,6 +320,12 @@ namespace POSLinkSemiIntegration.Batch {
                 ExecutionResult result = new ExecutionResult();
                 result.SetErrorCode(ExecutionResult.Code.RequestInvalid);
                 return result;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> _DeleteTransactionRequestBufferList = new List<byte[]>();

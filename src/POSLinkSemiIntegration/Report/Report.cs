@@ -23,8 +23,7 @@ namespace POSLinkSemiIntegration.Report
         private int _protocalFlag = 0;
 
         /// <summary>
-        /// The protocol flag defaults to 0 and is only stored; the report methods shown never read
-        /// it.
+        /// The protocol flag defaults to 0, SEMI; SOCKET sends each report request as JSON.
         /// </summary>
         internal Report(Communication communication, int protocalFlag = 0)
         {
@@ -50,6 +49,12 @@ namespace POSLinkSemiIntegration.Report
                 ExecutionResult result = new ExecutionResult();
                 result.SetErrorCode(ExecutionResult.Code.INPUT_BAD_ARGUMENT);
                 return result;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> sendData = new List<byte[]>();
@@ -103,6 +108,12 @@ namespace POSLinkSemiIntegration.Report
                 return result;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.LocalDetailReportPacker.Pack(request));
 
@@ -135,6 +146,12 @@ namespace POSLinkSemiIntegration.Report
             // no argument check.
             response = new LocalFailedReportResponse();
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, new LocalFailedReportRequest().PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.LocalFailedReportPacker.Pack());
 
@@ -164,6 +181,12 @@ namespace POSLinkSemiIntegration.Report
         {
             response = new HostReportResponse();
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, new HostReportRequest().PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.HostReportPacker.Pack());
 
@@ -192,6 +215,12 @@ namespace POSLinkSemiIntegration.Report
         public ExecutionResult HistoryReport(out HistoryReportResponse response)
         {
             response = new HistoryReportResponse();
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, new HistoryReportRequest().PackJson(), response.UnPackJson);
+            }
 
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.HistoryReportPacker.Pack());
@@ -227,6 +256,12 @@ namespace POSLinkSemiIntegration.Report
                 ExecutionResult result = new ExecutionResult();
                 result.SetErrorCode(ExecutionResult.Code.INPUT_BAD_ARGUMENT);
                 return result;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> sendData = new List<byte[]>();
@@ -265,6 +300,12 @@ namespace POSLinkSemiIntegration.Report
                 return result;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.HostDetailReportPacker.Pack(request));
 
@@ -289,6 +330,12 @@ namespace POSLinkSemiIntegration.Report
         public ExecutionResult GetBatchHistoryList(out GetBatchHistoryListResponse response)
         {
             response = new GetBatchHistoryListResponse();
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, new GetBatchHistoryListRequest().PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> sendData = new List<byte[]>();
             sendData.Add(POSLinkCommon.Report.GetBatchHistoryListPacker.Pack());
             

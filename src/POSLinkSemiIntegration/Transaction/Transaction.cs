@@ -18,14 +18,15 @@ namespace POSLinkSemiIntegration.Transaction
     {
         private readonly POSLinkCommon.Communication _communication;
 
+        private readonly int _protocalFlag;
+
         /// <summary>
-        /// protocalFlag is accepted but never stored, so only the shared communication object
-        /// affects how requests are sent.
+        /// protocalFlag chooses the protocol: SOCKET sends each request as JSON, SEMI as a frame.
         /// </summary>
         internal Transaction(POSLinkCommon.Communication communication, int protocalFlag = 0)
         {
             _communication = communication;
-           
+            _protocalFlag = protocalFlag;
         }
 
         /// <summary>
@@ -66,6 +67,11 @@ namespace POSLinkSemiIntegration.Transaction
             }
             // The request is queued only after the check passes. Adding it any earlier would not
             // cause a send, but it would separate building the request from validating it.
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
             requestBytes.Add(requestByte);
             List<byte[]> responseBytes = null;
 
@@ -119,6 +125,11 @@ namespace POSLinkSemiIntegration.Transaction
                 "FleetData and FsaData cannot be set at the same time.", POSLinkCommon.Log.ConvertMessageTypeEnum.Empty, false);
                 return executionResult;
             }
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
             requestBytes.Add(requestByte);
             List<byte[]> responseBytes = new List<byte[]>();
 
@@ -152,6 +163,12 @@ namespace POSLinkSemiIntegration.Transaction
                 executionResult.SetErrorCode(POSLinkAdmin.ExecutionResult.Code.NullObjectRequest);
 
                 return executionResult;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> requestBytes = new List<byte[]>();
@@ -192,6 +209,12 @@ namespace POSLinkSemiIntegration.Transaction
                 return executionResult;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> requestBytes = new List<byte[]>();
             requestBytes.Add(DoGiftPacker.Pack(request));
             List<byte[]> responseBytes = new List<byte[]>();
@@ -226,6 +249,12 @@ namespace POSLinkSemiIntegration.Transaction
                 executionResult.SetErrorCode(POSLinkAdmin.ExecutionResult.Code.NullObjectRequest);
 
                 return executionResult;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> requestBytes = new List<byte[]>();
@@ -264,6 +293,12 @@ namespace POSLinkSemiIntegration.Transaction
                 return executionResult;
             }
 
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
+            }
+
             List<byte[]> requestBytes = new List<byte[]>();
             requestBytes.Add(DoCashPacker.Pack(request));
             List<byte[]> responseBytes = new List<byte[]>();
@@ -297,6 +332,12 @@ namespace POSLinkSemiIntegration.Transaction
                 executionResult.SetErrorCode(POSLinkAdmin.ExecutionResult.Code.NullObjectRequest);
 
                 return executionResult;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> requestBytes = new List<byte[]>();
@@ -337,6 +378,12 @@ namespace POSLinkSemiIntegration.Transaction
                 executionResult.SetErrorCode(POSLinkAdmin.ExecutionResult.Code.NullObjectRequest);
 
                 return executionResult;
+            }
+
+            // A terminal that reported the JSON protocol gets the request as JSON.
+            if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
+            {
+                return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
 
             List<byte[]> requestBytes = new List<byte[]>();
