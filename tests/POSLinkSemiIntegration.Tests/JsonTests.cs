@@ -1,6 +1,8 @@
 using POSLinkAdmin;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
+using POSLinkSemiIntegration.Batch;
+using POSLinkSemiIntegration.Report;
 using POSLinkSemiIntegration.Transaction;
 using TerminalStandIn;
 using Xunit;
@@ -30,6 +32,37 @@ namespace POSLinkSemiIntegration.Tests
             Assert.Equal("2800", response.AmountInformation.ApprovedAmount);
             Assert.Equal(TransactionType.SALE, response.TransactionType);
             Assert.Equal(StandIn.Terminal.OpenBatch[0].ReferenceNumber, response.TraceInformation.ReferenceNumber);
+        }
+
+        [Fact]
+        public void TotalReportAndBatchCloseOverJsonSumThePayments()
+        {
+            Terminal terminal = Connect();
+            DoCreditResponse sale;
+            terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "1000" } }, out sale);
+            terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "250" } }, out sale);
+            LocalTotalReportResponse totals;
+            BatchCloseResponse closed;
+
+            Assert.Equal(ExecutionResult.Code.OK, terminal.Report.LocalTotalReport(new LocalTotalReportRequest { EdcType = EdcType.CREDIT }, out totals).GetErrorCode());
+            Assert.Equal(ExecutionResult.Code.OK, terminal.Batch.BatchClose(new BatchCloseRequest(), out closed).GetErrorCode());
+
+            Assert.Equal(EdcType.CREDIT, totals.EdcType);
+            Assert.Equal("2", totals.Totals.CreditTotals.SaleCount);
+            Assert.Equal("1250", totals.Totals.CreditTotals.SaleAmount);
+            Assert.Equal("2", closed.TotalCount.CreditCount);
+            Assert.Equal("1250", closed.TotalAmount.CreditAmount);
+            Assert.Empty(StandIn.Terminal.OpenBatch);
+        }
+
+        [Fact]
+        public void JsonExchangeWithNoTerminalGivesConnectError()
+        {
+            Terminal terminal = Connect();
+            StandIn.Dispose();
+            DoCreditResponse response;
+
+            Assert.Equal(ExecutionResult.Code.ConnectError, terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "100" } }, out response).GetErrorCode());
         }
     }
 }

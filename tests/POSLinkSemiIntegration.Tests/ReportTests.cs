@@ -2,6 +2,7 @@ using POSLinkAdmin;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
 using POSLinkSemiIntegration.Const;
+using POSLinkSemiIntegration.Batch;
 using POSLinkSemiIntegration.Report;
 using POSLinkSemiIntegration.Transaction;
 using POSLinkSemiIntegration.Util;
@@ -102,17 +103,21 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
-        public void HistoryReportLeavesOutPaymentsOfTheOpenBatch()
+        public void HistoryReportGivesTheLastClosedBatchAndNotTheOpenOne()
         {
             Credit(TransactionType.SALE, "1000");
+            Credit(TransactionType.SALE, "500");
+            BatchCloseResponse closed;
+            _terminal.Batch.BatchClose(new BatchCloseRequest(), out closed);
+            Credit(TransactionType.SALE, "250");
             HistoryReportResponse response;
 
             ExecutionResult result = _terminal.Report.HistoryReport(out response);
 
             Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
-            Assert.Equal("0", response.EdcTotalCount.CreditCount);
-            Assert.Equal("0", response.EdcTotalAmount.CreditAmount);
-            Assert.Equal("", response.BatchNumber);
+            Assert.Equal("2", response.EdcTotalCount.CreditCount);
+            Assert.Equal("1500", response.EdcTotalAmount.CreditAmount);
+            Assert.Equal(closed.HostInformation.BatchNumber, response.BatchNumber);
         }
 
         [Fact]
@@ -148,16 +153,20 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
-        public void BatchHistoryListIsEmptyWhileNoBatchIsClosed()
+        public void BatchHistoryListGivesEveryClosedBatch()
         {
+            BatchCloseResponse closed;
             Credit(TransactionType.SALE, "1000");
+            _terminal.Batch.BatchClose(new BatchCloseRequest(), out closed);
+            Credit(TransactionType.SALE, "500");
+            _terminal.Batch.BatchClose(new BatchCloseRequest(), out closed);
             GetBatchHistoryListResponse response;
 
             ExecutionResult result = _terminal.Report.GetBatchHistoryList(out response);
 
             Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
-            Assert.Equal("000000", response.ResponseCode);
-            Assert.Empty(response.BatchHistoryList);
+            Assert.Equal(2, response.BatchHistoryList.Length);
+            Assert.Equal(closed.HostInformation.BatchNumber, response.BatchHistoryList[1].BatchNumber);
         }
 
         [Fact]
