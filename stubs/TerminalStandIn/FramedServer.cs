@@ -161,5 +161,42 @@ namespace TerminalStandIn
         }
 
         public Stream Stream { get; }
+
+        /// <summary>
+        /// An A35 frame whose sixth field (counting the leading "0") is the status, as the library
+        /// reads it; the library does not acknowledge it. It reads a frame whole and drops what came
+        /// in the same read after the check byte, so the report is given a moment to go alone.
+        /// </summary>
+        public override void SendStatus(string status)
+        {
+            byte[] frame = Wire.Frame(string.Join(Wire.FS.ToString(), "0", "A35", Wire.Version, Wire.Ok, "OK", status));
+            Stream.Write(frame, 0, frame.Length);
+            Thread.Sleep(50);
+        }
+
+        /// <summary>
+        /// Waits while watching the stream: the library's abort frame (A14, which it does not expect
+        /// to be acknowledged) or the end of the stream ends the wait with false; other frames are
+        /// let by. Only a network stream can be watched; on any other the wait just passes.
+        /// </summary>
+        public override bool WaitForCard(int milliseconds)
+        {
+            NetworkStream network = Stream as NetworkStream;
+            DateTime end = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (DateTime.UtcNow < end)
+            {
+                if (network == null || !network.DataAvailable)
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
+                string body = FramedServer.ReadFrame(Stream);
+                if (body == null || body.Split(Wire.FS)[0] == "A14")
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
     }
 }

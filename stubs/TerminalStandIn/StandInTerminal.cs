@@ -88,6 +88,10 @@ namespace TerminalStandIn
         public virtual IList<string> Respond(string body, Exchange exchange)
         {
             string[] fields = body.Split(Wire.FS);
+            if (IsPage(fields.At(0)))
+            {
+                return Page(body, exchange);
+            }
             return new[] { "0" + Wire.FS + string.Join(Wire.FS.ToString(), Run(fields, exchange)) };
         }
 
