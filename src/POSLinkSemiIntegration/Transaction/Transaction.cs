@@ -65,13 +65,13 @@ namespace POSLinkSemiIntegration.Transaction
                 "FleetData and FsaData cannot be set at the same time.", POSLinkCommon.Log.ConvertMessageTypeEnum.Empty, false);
                 return executionResult;
             }
-            // The request is queued only after the check passes. Adding it any earlier would not
-            // cause a send, but it would separate building the request from validating it.
             // A terminal that reported the JSON protocol gets the request as JSON.
             if (_protocalFlag == (int)Common.ProtocalFlag.SOCKET)
             {
                 return Tool.DoJson(_communication, request.PackJson(), response.UnPackJson);
             }
+            // The request is queued only after the check passes. Adding it any earlier would not
+            // cause a send, but it would separate building the request from validating it.
             requestBytes.Add(requestByte);
             List<byte[]> responseBytes = null;
 
