@@ -1,7 +1,6 @@
 // STAND-IN for the payment terminal: the batch commands (close, force close, clear, store-and-forward
 // upload and delete, delete one transaction), each reply laid out field by field as the library's
 // unpacker of that command reads it.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -75,41 +74,57 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// B04: empties the open batch of the EDC type in field 2 (all of it for ALL or none given)
-        /// without a report; the reply has only the status.
+        /// B04: empties the open batch of the EDC type in field 2 without a report; the reply has
+        /// only the status.
         /// </summary>
         [Command("B04")]
         private string[] BatchClear(string[] fields, Exchange exchange)
         {
-            string edcType = fields.At(2);
-            lock (Sync)
-            {
-                OpenBatch.RemoveAll(r => edcType == "" || edcType == Wire.EdcAll || r.EdcType == edcType);
-            }
+            ClearBatch(fields.At(2));
             return Reply(fields.At(0), Wire.Ok, "OK");
         }
 
         /// <summary>
-        /// B08: moves the store-and-forward records that the SAF indicator (2) picks into the open
-        /// batch. The reply follows SafUploadUnpacker: count (4) and amount (5) of all kept
-        /// records, time stamp (6), uploaded count (7) and amount (8), failed count (9) and total
-        /// (10).
+        /// Empties the open batch of an EDC type (all of it for ALL or none given).
+        /// </summary>
+        public void ClearBatch(string edcType)
+        {
+            lock (Sync)
+            {
+                OpenBatch.RemoveAll(r => edcType == "" || edcType == Wire.EdcAll || r.EdcType == edcType);
+            }
+        }
+
+        /// <summary>
+        /// B08: uploads the store-and-forward records that the SAF indicator (2) picks; the reply
+        /// gives what UploadSaf gives (4 to 10).
         /// </summary>
         [Command("B08")]
         private string[] SafUpload(string[] fields, Exchange exchange)
         {
+            string[] upload = UploadSaf(fields.At(2));
+            return upload == null ? Error(fields.At(0), Wire.BadRequest, "SAF INDICATOR REQUIRED") : Reply(fields.At(0), Wire.Ok, "OK", upload);
+        }
+
+        /// <summary>
+        /// Moves the store-and-forward records that a SAF indicator picks into the open batch and
+        /// gives what SafUploadUnpacker reads: count and amount of all kept records, time stamp,
+        /// uploaded count and amount, failed count and total; null for an unknown indicator.
+        /// </summary>
+        public string[] UploadSaf(string safIndicator)
+        {
             lock (Sync)
             {
-                List<Record> picked = SafSelection(fields.At(2));
+                List<Record> picked = SafSelection(safIndicator);
                 if (picked == null)
                 {
-                    return Error(fields.At(0), Wire.BadRequest, "SAF INDICATOR REQUIRED");
+                    return null;
                 }
                 string count = SafRecords.Count.ToString();
                 string amount = Wire.Text(SafRecords.Sum(r => r.Amount));
                 SafRecords.RemoveAll(picked.Contains);
                 OpenBatch.AddRange(picked);
-                return Reply(fields.At(0), Wire.Ok, "OK", count, amount, Now(), picked.Count.ToString(), Wire.Text(picked.Sum(r => r.Amount)), "0", "0");
+                return new[] { count, amount, Now(), picked.Count.ToString(), Wire.Text(picked.Sum(r => r.Amount)), "0", "0" };
             }
         }
 
@@ -120,43 +135,61 @@ namespace TerminalStandIn
         [Command("B10")]
         private string[] DeleteSafFile(string[] fields, Exchange exchange)
         {
+            string deleted = DeleteSaf(fields.At(2));
+            return deleted == null ? Error(fields.At(0), Wire.BadRequest, "SAF INDICATOR REQUIRED") : Reply(fields.At(0), Wire.Ok, "OK", deleted);
+        }
+
+        /// <summary>
+        /// Drops the store-and-forward records that a SAF indicator picks and gives their count;
+        /// null for an unknown indicator.
+        /// </summary>
+        public string DeleteSaf(string safIndicator)
+        {
             lock (Sync)
             {
-                List<Record> picked = SafSelection(fields.At(2));
+                List<Record> picked = SafSelection(safIndicator);
                 if (picked == null)
                 {
-                    return Error(fields.At(0), Wire.BadRequest, "SAF INDICATOR REQUIRED");
+                    return null;
                 }
                 SafRecords.RemoveAll(picked.Contains);
-                return Reply(fields.At(0), Wire.Ok, "OK", picked.Count.ToString());
+                return picked.Count.ToString();
             }
         }
 
         /// <summary>
-        /// B12: removes from the open batch the record that the request names by record number (5),
-        /// reference number (6), authorization code (7) or ECR reference number (8), of the EDC
-        /// type (2, ALL fits any), transaction type (3) and card type (4) when given. A request
-        /// that names none is refused, one that matches none answered "not found".
+        /// B12: request fields 2 to 8 are a record filter (see Fits); the reply has only the status
+        /// that DeleteRecord gives.
         /// </summary>
         [Command("B12")]
         private string[] DeleteTransaction(string[] fields, Exchange exchange)
         {
-            Func<string, string, bool> fits = (wanted, value) => wanted == "" || wanted == value;
-            if (fields.At(5) + fields.At(6) + fields.At(7) + fields.At(8) == "")
+            string[] status = DeleteRecord(fields.Skip(2).ToArray());
+            return Reply(fields.At(0), status[0], status[1]);
+        }
+
+        /// <summary>
+        /// Removes from the open batch the first record that the filter (see Fits) picks and gives
+        /// the reply's code and message. A filter that names no record by its number, reference
+        /// number, authorization code or ECR reference number is refused, one that picks none
+        /// answered "not found".
+        /// </summary>
+        public string[] DeleteRecord(string[] filter)
+        {
+            if (filter.At(3) + filter.At(4) + filter.At(5) + filter.At(6) == "")
             {
-                return Error(fields.At(0), Wire.BadRequest, "RECORD REQUIRED");
+                return new[] { Wire.BadRequest, "RECORD REQUIRED" };
             }
             lock (Sync)
             {
-                Record record = OpenBatch.FirstOrDefault(r => fits(fields.At(2) == Wire.EdcAll ? "" : fields.At(2), r.EdcType) && fits(fields.At(3), r.TransactionType) && fits(fields.At(4), r.CardType)
-                    && fits(fields.At(5), r.Number.ToString()) && fits(fields.At(6), r.ReferenceNumber) && fits(fields.At(7), r.AuthorizationCode) && fits(fields.At(8), r.EcrReferenceNumber));
+                Record record = OpenBatch.FirstOrDefault(Fits(filter));
                 if (record == null)
                 {
-                    return Error(fields.At(0), Wire.NotFound, "RECORD NOT FOUND");
+                    return new[] { Wire.NotFound, "RECORD NOT FOUND" };
                 }
                 OpenBatch.Remove(record);
             }
-            return Reply(fields.At(0), Wire.Ok, "OK");
+            return new[] { Wire.Ok, "OK" };
         }
     }
 }

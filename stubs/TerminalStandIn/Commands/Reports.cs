@@ -1,6 +1,7 @@
 // STAND-IN for the payment terminal: the reports, each computed from what the terminal recorded
 // (the open batch, the store-and-forward records, the refused payments and the closed batches) and
 // laid out field by field as the library's unpacker of that report reads it.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -72,12 +73,32 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// The counts and the amounts of each EDC group, credit to cash, each joined by '='.
+        /// The counts (first) and the amounts (second) of groups of records.
         /// </summary>
-        private static string[] GroupSums(IEnumerable<Record> records)
+        private static long[][] CountsAndAmounts(IEnumerable<IEnumerable<Record>> groups)
         {
-            long[][] sums = Wire.EdcGroups.Select(group => CountAndAmount(records.Where(r => r.EdcType == group))).ToArray();
-            return new[] { string.Join("=", sums.Select(s => s[0])), string.Join("=", sums.Select(s => s[1])) };
+            long[][] sums = groups.Select(CountAndAmount).ToArray();
+            return new[] { sums.Select(s => s[0]).ToArray(), sums.Select(s => s[1]).ToArray() };
+        }
+
+        /// <summary>
+        /// The counts and the amounts of each EDC group, credit to cash.
+        /// </summary>
+        public static long[][] GroupSums(IEnumerable<Record> records)
+        {
+            return CountsAndAmounts(Wire.EdcGroups.Select(group => records.Where(r => r.EdcType == group)));
+        }
+
+        /// <summary>
+        /// Whether a record fits a filter of a detail report or a delete: EDC type (ALL fits any),
+        /// transaction type, card type, record number, reference number, authorization code and
+        /// ECR reference number, in that order; an empty filter fits every value.
+        /// </summary>
+        public static Func<Record, bool> Fits(string[] filter)
+        {
+            string edcType = filter.At(0) == Wire.EdcAll ? "" : filter.At(0);
+            return r => Selects(edcType, r.EdcType) && Selects(filter.At(1), r.TransactionType) && Selects(filter.At(2), r.CardType) && Selects(filter.At(3), r.Number.ToString())
+                && Selects(filter.At(4), r.ReferenceNumber) && Selects(filter.At(5), r.AuthorizationCode) && Selects(filter.At(6), r.EcrReferenceNumber);
         }
 
         /// <summary>
@@ -105,21 +126,9 @@ namespace TerminalStandIn
         [Command("R02")]
         private string[] LocalDetailReport(string[] fields, Exchange exchange)
         {
-            string edcType = fields.At(2) == Wire.EdcAll ? "" : fields.At(2);
-            string result = fields.At(10);
             string last;
-            List<Record> records;
-            lock (Sync)
-            {
-                records = (result == "2" ? FailedRecords : result == "3" ? OpenBatch.Concat(FailedRecords) : OpenBatch)
-                    .Where(r => Selects(edcType, r.EdcType) && Selects(fields.At(3), r.TransactionType) && Selects(fields.At(4), r.CardType)
-                        && Selects(fields.At(5), r.Number.ToString()) && Selects(fields.At(6), r.ReferenceNumber) && Selects(fields.At(7), r.AuthorizationCode)
-                        && Selects(fields.At(8), r.EcrReferenceNumber)).ToList();
-            }
-            if (Wire.Pairs(fields.At(9)).TryGetValue("LASTTRANSACTION", out last) && last == "2")
-            {
-                records = records.Skip(records.Count - 1).ToList();
-            }
+            Wire.Pairs(fields.At(9)).TryGetValue("LASTTRANSACTION", out last);
+            List<Record> records = DetailRecords(fields.Skip(2).ToArray(), last, fields.At(10));
             if (records.Count == 0)
             {
                 return Error(fields.At(0), Wire.NotFound, "NO RECORD");
@@ -130,23 +139,53 @@ namespace TerminalStandIn
         }
 
         /// <summary>
+        /// The records of a local detail report that the filter (see Fits) picks: approved ones
+        /// (result type 1 or empty), refused ones (2) or both (3); only the last when
+        /// lastTransaction is 2.
+        /// </summary>
+        public List<Record> DetailRecords(string[] filter, string lastTransaction, string resultType)
+        {
+            List<Record> records;
+            lock (Sync)
+            {
+                records = (resultType == "2" ? FailedRecords : resultType == "3" ? OpenBatch.Concat(FailedRecords) : OpenBatch).Where(Fits(filter)).ToList();
+            }
+            return lastTransaction == "2" ? records.Skip(records.Count - 1).ToList() : records;
+        }
+
+        /// <summary>
         /// R04: the last refused payment: host (4, the refusal's code and message), EDC type (5),
         /// transaction type (6), amount (7), account (8) and trace (9).
         /// </summary>
         [Command("R04")]
         private string[] LocalFailedReport(string[] fields, Exchange exchange)
         {
-            Record record;
-            lock (Sync)
-            {
-                record = FailedRecords.LastOrDefault();
-            }
+            Record record = LastFailed();
             if (record == null)
             {
                 return Error(fields.At(0), Wire.NotFound, "NO RECORD");
             }
-            return Reply(fields.At(0), Wire.Ok, "OK", Wire.Join(Wire.US, record.ResponseCode, record.ResponseMessage), record.EdcType, record.TransactionType,
+            return Reply(fields.At(0), Wire.Ok, "OK", FailedHost(record), record.EdcType, record.TransactionType,
                 AmountField(record), AccountField(record), TraceField(record));
+        }
+
+        /// <summary>
+        /// The last refused payment; null when there is none.
+        /// </summary>
+        public Record LastFailed()
+        {
+            lock (Sync)
+            {
+                return FailedRecords.LastOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// The host field of a refused payment: the refusal's code and message.
+        /// </summary>
+        public static string FailedHost(Record record)
+        {
+            return Wire.Join(Wire.US, record.ResponseCode, record.ResponseMessage);
         }
 
         /// <summary>
@@ -156,19 +195,21 @@ namespace TerminalStandIn
         [Command("R06")]
         private string[] HostReport(string[] fields, Exchange exchange)
         {
-            List<string> lines = new List<string>();
+            string[] lines = HostLines();
+            return Reply(fields.At(0), Wire.Ok, "OK", lines.Length.ToString(), string.Join(Wire.US.ToString(), lines), "", Now());
+        }
+
+        /// <summary>
+        /// The host report's lines: one for each EDC group in the open batch.
+        /// </summary>
+        public string[] HostLines()
+        {
+            long[][] sums;
             lock (Sync)
             {
-                for (int i = 0; i < Wire.EdcGroups.Length; i++)
-                {
-                    long[] sums = CountAndAmount(OpenBatch.Where(r => r.EdcType == Wire.EdcGroups[i]));
-                    if (sums[0] > 0)
-                    {
-                        lines.Add(GroupNames[i] + " COUNT=" + sums[0] + " AMOUNT=" + sums[1]);
-                    }
-                }
+                sums = GroupSums(OpenBatch);
             }
-            return Reply(fields.At(0), Wire.Ok, "OK", lines.Count.ToString(), string.Join(Wire.US.ToString(), lines), "", Now());
+            return Enumerable.Range(0, GroupNames.Length).Where(i => sums[0][i] > 0).Select(i => GroupNames[i] + " COUNT=" + sums[0][i] + " AMOUNT=" + sums[1][i]).ToArray();
         }
 
         /// <summary>
@@ -178,13 +219,22 @@ namespace TerminalStandIn
         [Command("R08")]
         private string[] HistoryReport(string[] fields, Exchange exchange)
         {
+            (long[][] sums, string timeStamp, string batchNumber) = LastBatchTotals();
+            return Reply(fields.At(0), Wire.Ok, "OK", string.Join("=", sums[0]), string.Join("=", sums[1]), timeStamp, batchNumber);
+        }
+
+        /// <summary>
+        /// The last closed batch's counts and amounts of each EDC group (GroupSums), its time and
+        /// number; zeros and empty texts when no batch was closed yet.
+        /// </summary>
+        public (long[][] Sums, string TimeStamp, string BatchNumber) LastBatchTotals()
+        {
             ClosedBatch batch;
             lock (Sync)
             {
-                batch = BatchHistory.LastOrDefault() ?? new ClosedBatch { BatchNumber = 0, TimeStamp = "", Records = new List<Record>() };
+                batch = BatchHistory.LastOrDefault();
             }
-            string[] sums = GroupSums(batch.Records);
-            return Reply(fields.At(0), Wire.Ok, "OK", sums[0], sums[1], batch.TimeStamp, batch.BatchNumber == 0 ? "" : batch.BatchNumber.ToString());
+            return batch == null ? (GroupSums(new Record[0]), "", "") : (GroupSums(batch.Records), batch.TimeStamp, batch.BatchNumber.ToString());
         }
 
         /// <summary>
@@ -195,13 +245,21 @@ namespace TerminalStandIn
         [Command("R10")]
         private string[] SafSummaryReport(string[] fields, Exchange exchange)
         {
-            long[][] sums;
+            long[][] sums = SafBrandSums(fields.At(2));
+            return Reply(fields.At(0), Wire.Ok, "OK", string.Join("=", sums[0]), string.Join("=", sums[1]));
+        }
+
+        /// <summary>
+        /// The counts and the amounts of the store-and-forward records by card brand, in
+        /// BrandOrder; none for the SAF indicator 2.
+        /// </summary>
+        public long[][] SafBrandSums(string safIndicator)
+        {
             lock (Sync)
             {
-                IEnumerable<Record> records = fields.At(2) == "2" ? new Record[0] : SafRecords;
-                sums = BrandOrder.Select(brand => CountAndAmount(records.Where(r => brand != "" && r.CardType == brand))).ToArray();
+                IEnumerable<Record> records = safIndicator == "2" ? new Record[0] : SafRecords;
+                return CountsAndAmounts(BrandOrder.Select(brand => records.Where(r => brand != "" && r.CardType == brand)));
             }
-            return Reply(fields.At(0), Wire.Ok, "OK", string.Join("=", sums.Select(s => s[0])), string.Join("=", sums.Select(s => s[1])));
         }
 
         /// <summary>
@@ -214,20 +272,27 @@ namespace TerminalStandIn
         [Command("R12")]
         private string[] HostDetailReport(string[] fields, Exchange exchange)
         {
-            string edcType = fields.At(2) == Wire.EdcAll ? "" : fields.At(2);
             string hostReference;
             Wire.Pairs(fields.At(7)).TryGetValue("HREF", out hostReference);
-            Record record;
-            lock (Sync)
-            {
-                record = OpenBatch.FirstOrDefault(r => Selects(edcType, r.EdcType) && Selects(fields.At(3), r.TransactionType) && Selects(fields.At(4), r.CardType)
-                    && Selects(fields.At(5), r.AuthorizationCode) && Selects(fields.At(6), "") && Selects(hostReference ?? "", r.ReferenceNumber));
-            }
+            Record record = HostDetailRecord(fields.At(2), fields.At(3), fields.At(4), fields.At(5), fields.At(6), hostReference ?? "");
             if (record == null)
             {
                 return Error(fields.At(0), Wire.NotFound, "NO RECORD");
             }
             return Reply(fields.At(0), Wire.Ok, "OK", HostField(record), record.EdcType, record.TransactionType, "", AmountField(record), AccountField(record), TraceField(record));
+        }
+
+        /// <summary>
+        /// The first open-batch record of a host detail report: the filter of Fits with the host
+        /// reference number as reference number; an ECR transaction id, never recorded, picks
+        /// none. Null when none fits.
+        /// </summary>
+        public Record HostDetailRecord(string edcType, string transactionType, string cardType, string authorizationCode, string ecrTransactionId, string hostReference)
+        {
+            lock (Sync)
+            {
+                return OpenBatch.Where(Fits(new[] { edcType, transactionType, cardType, "", hostReference, authorizationCode, "" })).FirstOrDefault(r => Selects(ecrTransactionId, ""));
+            }
         }
 
         /// <summary>

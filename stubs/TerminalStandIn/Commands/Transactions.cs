@@ -96,14 +96,26 @@ namespace TerminalStandIn
         [Command("T18")]
         private string[] CardInformation(string[] fields, Exchange exchange)
         {
-            if (!exchange.WaitForCard(Settings.CardDelayMs))
+            Record card = ReadCard(exchange);
+            if (card == null)
             {
                 return Error(fields.At(0), Wire.Aborted, "ABORTED");
             }
-            Record card = new Record { Card = Settings.CardNumber, CardType = Settings.CardType, EntryMode = Settings.EntryMode };
-            string identifier = fields.At(4) == "2" ? CardIdentifier(Settings.CardNumber) : "";
-            return Reply(fields.At(0), Wire.Ok, "OK",
-                Wire.Masked(card.Card), "CARDBIN=" + card.Card.Substring(0, System.Math.Min(6, card.Card.Length)), AccountField(card), identifier);
+            return Reply(fields.At(0), Wire.Ok, "OK", Wire.Masked(card.Card), "CARDBIN=" + CardBin(card), AccountField(card), CardIdentifier(fields.At(4)));
+        }
+
+        /// <summary>
+        /// The card that the settings give, once it was presented; null when the library aborted
+        /// the wait.
+        /// </summary>
+        private Record ReadCard(Exchange exchange)
+        {
+            return exchange.WaitForCard(Settings.CardDelayMs) ? new Record { Card = Settings.CardNumber, CardType = Settings.CardType, EntryMode = Settings.EntryMode } : null;
+        }
+
+        private static string CardBin(Record card)
+        {
+            return card.Card.Substring(0, System.Math.Min(6, card.Card.Length));
         }
 
         /// <summary>
@@ -113,9 +125,16 @@ namespace TerminalStandIn
         private string[] CardPayment(string edcType, string[] fields, Exchange exchange)
         {
             Record record = Pay(edcType, fields.At(2), fields.At(3), fields.At(4), fields.At(5), fields.At(7), exchange);
-            string balance = edcType == Wire.EdcGift || edcType == Wire.EdcEbt ? Wire.Text(Balance(edcType)) : "";
             return Reply(fields.At(0), record.ResponseCode, record.ResponseMessage,
-                HostField(record), record.TransactionType, AmountField(record, balance), AccountField(record), TraceField(record), "EDCTYPE=" + record.EdcType);
+                HostField(record), record.TransactionType, AmountField(record, BalanceAfter(edcType)), AccountField(record), TraceField(record), "EDCTYPE=" + record.EdcType);
+        }
+
+        /// <summary>
+        /// The balance that a payment's reply carries: the card's on gift and EBT, none on others.
+        /// </summary>
+        private string BalanceAfter(string edcType)
+        {
+            return edcType == Wire.EdcGift || edcType == Wire.EdcEbt ? Wire.Text(Balance(edcType)) : "";
         }
 
         /// <summary>
@@ -133,13 +152,18 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// A card unique identifier that stays the same for one card number.
+        /// The card unique identifier of the stand-in's card when the flag asks for it ("2"), the
+        /// same for one card number; empty otherwise.
         /// </summary>
-        private static string CardIdentifier(string card)
+        private string CardIdentifier(string flag)
         {
+            if (flag != "2")
+            {
+                return "";
+            }
             using (SHA256 sha = SHA256.Create())
             {
-                return string.Concat(sha.ComputeHash(Encoding.ASCII.GetBytes(card)).Take(8).Select(b => b.ToString("X2")));
+                return string.Concat(sha.ComputeHash(Encoding.ASCII.GetBytes(Settings.CardNumber)).Take(8).Select(b => b.ToString("X2")));
             }
         }
     }
