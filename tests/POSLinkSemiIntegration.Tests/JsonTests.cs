@@ -56,6 +56,29 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
+        public void DebitDeleteAndDetailReportOverJsonFollowTheBatch()
+        {
+            Terminal terminal = Connect();
+            DoDebitResponse first;
+            DoDebitResponse second;
+            terminal.Transaction.DoDebit(new DoDebitRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "1000", CashBackAmount = "200" } }, out first);
+            terminal.Transaction.DoDebit(new DoDebitRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "500" } }, out second);
+            DeleteTransactionResponse deleted;
+            LocalDetailReportResponse detail;
+
+            terminal.Batch.DeleteTransaction(new DeleteTransactionRequest { EdcType = EdcType.DEBIT, OriginalReferenceNumber = first.TraceInformation.ReferenceNumber }, out deleted);
+            ExecutionResult result = terminal.Report.LocalDetailReport(new LocalDetailReportRequest { EdcType = EdcType.DEBIT }, out detail);
+
+            Assert.Equal("1200", first.AmountInformation.ApprovedAmount);
+            Assert.Equal("000000", deleted.ResponseCode);
+            Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
+            Assert.Equal("1", detail.TotalRecord);
+            Assert.Equal("500", detail.AmountInformation.ApprovedAmount);
+            Assert.Equal(second.TraceInformation.ReferenceNumber, detail.TraceInformation.ReferenceNumber);
+            Assert.Equal(EdcType.DEBIT, detail.EdcType);
+        }
+
+        [Fact]
         public void JsonExchangeWithNoTerminalGivesConnectError()
         {
             Terminal terminal = Connect();
