@@ -66,7 +66,7 @@ namespace POSLinkSemiIntegration.Tests
 
         private void AssertCreditApproved(CommunicationSetting setting)
         {
-            Terminal terminal = POSLinkSemi.GetPOSLinkSemi().GetTerminal(setting);
+            Terminal terminal = Connect(setting);
             DoCreditResponse response;
 
             terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "1000", TipAmount = "234" } }, out response);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using POSLinkCore.CommunicationSetting;
 using TerminalStandIn;
 
@@ -17,6 +18,8 @@ namespace POSLinkSemiIntegration.Tests
             StandIn = TerminalStandIn.StandIn.Start(settings);
         }
 
+        private readonly List<Terminal> _terminals = new List<Terminal>();
+
         protected StandIn StandIn { get; }
 
         protected TcpSetting Setting()
@@ -24,14 +27,25 @@ namespace POSLinkSemiIntegration.Tests
             return new TcpSetting { Ip = "127.0.0.1", Port = StandIn.Port, Timeout = 5000 };
         }
 
-        protected Terminal Connect()
+        /// <summary>
+        /// Connects over the setting, TCP to the stand-in when none is given; the terminal is
+        /// forgotten again at the end, so a later stand-in that gets the same port is connected
+        /// anew.
+        /// </summary>
+        protected Terminal Connect(CommunicationSetting setting = null)
         {
-            return POSLinkSemi.GetPOSLinkSemi().GetTerminal(Setting());
+            Terminal terminal = POSLinkSemi.GetPOSLinkSemi().GetTerminal(setting ?? Setting());
+            if (terminal != null)
+            {
+                _terminals.Add(terminal);
+            }
+            return terminal;
         }
 
         public void Dispose()
         {
             StandIn.Dispose();
+            _terminals.ForEach(POSLinkSemi.GetPOSLinkSemi().RemoveTerminal);
         }
     }
 }

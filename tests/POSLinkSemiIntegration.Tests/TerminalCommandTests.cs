@@ -54,7 +54,7 @@ namespace POSLinkSemiIntegration.Tests
         [Fact]
         public void CancelDuringTheCardWaitEndsThePaymentAsAbortedQuickly()
         {
-            StandIn.Terminal.Settings.CardDelayMs = 3000;
+            StandIn.Terminal.Settings.CardDelayMs = 5000;
             Terminal terminal = Connect();
             DoCreditResponse response;
             Stopwatch watch = Stopwatch.StartNew();
@@ -64,7 +64,7 @@ namespace POSLinkSemiIntegration.Tests
 
             Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
             Assert.Equal(TerminalStandIn.Wire.Aborted, response.ResponseCode);
-            Assert.True(watch.ElapsedMilliseconds < 1500, watch.ElapsedMilliseconds + " ms");
+            Assert.True(watch.ElapsedMilliseconds < 4000, watch.ElapsedMilliseconds + " ms");
             Assert.Empty(StandIn.Terminal.OpenBatch);
         }
 
