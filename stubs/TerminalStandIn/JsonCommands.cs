@@ -111,25 +111,25 @@ namespace TerminalStandIn
             return ("paymentTransactionInformation", JsonObject(("edcType", record.EdcType)));
         }
 
-        [JsonCommand("DoDebit")]
+        [Command("DoDebit")]
         private Dictionary<string, object> JsonDebit(JsonElement properties)
         {
             return JsonCardPayment(Wire.EdcDebit, properties);
         }
 
-        [JsonCommand("DoEbt")]
+        [Command("DoEbt")]
         private Dictionary<string, object> JsonEbt(JsonElement properties)
         {
             return JsonCardPayment(Wire.EdcEbt, properties);
         }
 
-        [JsonCommand("DoGift")]
+        [Command("DoGift")]
         private Dictionary<string, object> JsonGift(JsonElement properties)
         {
             return JsonCardPayment(Wire.EdcGift, properties);
         }
 
-        [JsonCommand("DoLoyalty")]
+        [Command("DoLoyalty")]
         private Dictionary<string, object> JsonLoyalty(JsonElement properties)
         {
             return JsonCardPayment(Wire.EdcLoyalty, properties);
@@ -146,7 +146,7 @@ namespace TerminalStandIn
                 RecordMembers(record, HostField(record), BalanceAfter(edcType), true, edcType == Wire.EdcEbt ? default : TransactionInformation(record)));
         }
 
-        [JsonCommand("DoCash")]
+        [Command("DoCash")]
         private Dictionary<string, object> JsonCash(JsonElement properties)
         {
             Record record = JsonPay(Wire.EdcCash, properties);
@@ -156,7 +156,7 @@ namespace TerminalStandIn
         /// <summary>
         /// DoQrPayment: a credit payment as T16, echoing the request's commercial information.
         /// </summary>
-        [JsonCommand("DoQrPayment")]
+        [Command("DoQrPayment")]
         private Dictionary<string, object> JsonQrPayment(JsonElement properties)
         {
             Record record = JsonPay(Wire.EdcCredit, properties);
@@ -165,7 +165,7 @@ namespace TerminalStandIn
                 ("commercialInformation", properties.TryGetProperty("commercialInformation", out commercial) ? (object)commercial : null)));
         }
 
-        [JsonCommand("GetCardInformation")]
+        [Command("GetCardInformation")]
         private Dictionary<string, object> JsonCardInformation(JsonElement properties)
         {
             Record card = ReadCard(new Exchange());
@@ -175,21 +175,21 @@ namespace TerminalStandIn
                 ("cardUniqueIdentifier", CardIdentifier(Text(properties, "enableCardUniqueIdentifier"))));
         }
 
-        [JsonCommand("ForceBatchClose")]
+        [Command("ForceBatchClose")]
         private Dictionary<string, object> JsonForceBatchClose(JsonElement properties)
         {
             ClosedBatch closed = CloseBatch(Text(properties, "timeStamp"));
             return JsonReply(Wire.Ok, "OK", ("hostInformation", Members(ClosedHost(closed), HostNames)), ("timeStamp", closed.TimeStamp));
         }
 
-        [JsonCommand("BatchClear")]
+        [Command("BatchClear")]
         private Dictionary<string, object> JsonBatchClear(JsonElement properties)
         {
             ClearBatch(Text(properties, "edcType"));
             return JsonReply(Wire.Ok, "OK");
         }
 
-        [JsonCommand("SafUpload")]
+        [Command("SafUpload")]
         private Dictionary<string, object> JsonSafUpload(JsonElement properties)
         {
             string[] upload = UploadSaf(Text(properties, "safIndicator"));
@@ -197,21 +197,21 @@ namespace TerminalStandIn
                 : JsonReply(Wire.Ok, "OK", Named(new[] { "safTotalCount", "safTotalAmount", "timeStamp", "safUploadedCount", "safUploadedAmount", "safFailedCount", "safFailedTotal" }, upload));
         }
 
-        [JsonCommand("DeleteSafFile")]
+        [Command("DeleteSafFile")]
         private Dictionary<string, object> JsonDeleteSafFile(JsonElement properties)
         {
             string deleted = DeleteSaf(Text(properties, "safIndicator"));
             return deleted == null ? JsonReply(Wire.BadRequest, "SAF INDICATOR REQUIRED") : JsonReply(Wire.Ok, "OK", ("safDeletedCount", deleted));
         }
 
-        [JsonCommand("DeleteTransaction")]
+        [Command("DeleteTransaction")]
         private Dictionary<string, object> JsonDeleteTransaction(JsonElement properties)
         {
             string[] status = DeleteRecord(Filter(properties));
             return JsonReply(status[0], status[1]);
         }
 
-        [JsonCommand("LocalDetailReport")]
+        [Command("LocalDetailReport")]
         private Dictionary<string, object> JsonLocalDetailReport(JsonElement properties)
         {
             List<Record> records = DetailRecords(Filter(properties), Text(properties, "lastTransaction"), Text(properties, "transactionResultType"));
@@ -224,21 +224,21 @@ namespace TerminalStandIn
                 ("totalRecord", records.Count.ToString()), ("recordNumber", record.Number.ToString()), ("edcType", record.EdcType)));
         }
 
-        [JsonCommand("LocalFailedReport")]
+        [Command("LocalFailedReport")]
         private Dictionary<string, object> JsonLocalFailedReport(JsonElement properties)
         {
             Record record = LastFailed();
             return record == null ? JsonReply(Wire.NotFound, "NO RECORD") : JsonReply(Wire.Ok, "OK", RecordMembers(record, FailedHost(record), "", true, ("edcType", record.EdcType)));
         }
 
-        [JsonCommand("HostReport")]
+        [Command("HostReport")]
         private Dictionary<string, object> JsonHostReport(JsonElement properties)
         {
             string[] lines = HostLines();
             return JsonReply(Wire.Ok, "OK", ("lineNumber", lines.Length.ToString()), ("linesMessage", lines), ("timeStamp", Now()));
         }
 
-        [JsonCommand("HistoryReport")]
+        [Command("HistoryReport")]
         private Dictionary<string, object> JsonHistoryReport(JsonElement properties)
         {
             (long[][] sums, string timeStamp, string batchNumber) = LastBatchTotals();
@@ -246,14 +246,14 @@ namespace TerminalStandIn
                 ("timeStamp", timeStamp), ("batchNumber", batchNumber));
         }
 
-        [JsonCommand("SafSummaryReport")]
+        [Command("SafSummaryReport")]
         private Dictionary<string, object> JsonSafSummaryReport(JsonElement properties)
         {
             long[][] sums = SafBrandSums(Text(properties, "safIndicator"));
             return JsonReply(Wire.Ok, "OK", ("cardTotalCount", Figures(BrandNames, "Count", sums[0])), ("cardTotalAmount", Figures(BrandNames, "Amount", sums[1])));
         }
 
-        [JsonCommand("HostDetailReport")]
+        [Command("HostDetailReport")]
         private Dictionary<string, object> JsonHostDetailReport(JsonElement properties)
         {
             Record record = HostDetailRecord(Text(properties, "edcType"), Text(properties, "transactionType"), Text(properties, "cardType"),
@@ -261,7 +261,7 @@ namespace TerminalStandIn
             return record == null ? JsonReply(Wire.NotFound, "NO RECORD") : JsonReply(Wire.Ok, "OK", RecordMembers(record, HostField(record), "", true, ("edcType", record.EdcType)));
         }
 
-        [JsonCommand("GetBatchHistoryList")]
+        [Command("GetBatchHistoryList")]
         private Dictionary<string, object> JsonBatchHistoryList(JsonElement properties)
         {
             lock (Sync)

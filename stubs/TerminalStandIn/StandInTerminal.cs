@@ -101,7 +101,7 @@ namespace TerminalStandIn
         public string[] Run(string[] fields, Exchange exchange)
         {
             MethodInfo command;
-            if (!_commands.TryGetValue(fields.At(0), out command))
+            if (!_commands.TryGetValue(fields.At(0), out command) || command.GetParameters()[0].ParameterType != typeof(string[]))
             {
                 return Error(fields.At(0), Wire.BadRequest, "UNKNOWN COMMAND");
             }
