@@ -107,6 +107,7 @@ namespace POSLinkSemiIntegration.Tests
         {
             Credit(TransactionType.SALE, "1000");
             Credit(TransactionType.SALE, "500");
+            Credit(TransactionType.RETURN, "200");
             BatchCloseResponse closed;
             _terminal.Batch.BatchClose(new BatchCloseRequest(), out closed);
             Credit(TransactionType.SALE, "250");
@@ -115,8 +116,8 @@ namespace POSLinkSemiIntegration.Tests
             ExecutionResult result = _terminal.Report.HistoryReport(out response);
 
             Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
-            Assert.Equal("2", response.EdcTotalCount.CreditCount);
-            Assert.Equal("1500", response.EdcTotalAmount.CreditAmount);
+            Assert.Equal("3", response.EdcTotalCount.CreditCount);
+            Assert.Equal("1300", response.EdcTotalAmount.CreditAmount);
             Assert.Equal(closed.HostInformation.BatchNumber, response.BatchNumber);
         }
 

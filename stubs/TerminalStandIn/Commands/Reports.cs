@@ -82,11 +82,12 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// The counts and the amounts of each EDC group, credit to cash.
+        /// The counts and the amounts of each EDC group, credit to cash, returns taken off as the
+        /// batch close takes them (PerEdcType).
         /// </summary>
         public static long[][] GroupSums(IEnumerable<Record> records)
         {
-            return CountsAndAmounts(Wire.EdcGroups.Select(group => records.Where(r => r.EdcType == group)));
+            return new[] { PerEdcType(records, false), PerEdcType(records, true) };
         }
 
         /// <summary>
