@@ -801,9 +801,9 @@ namespace POSLinkCommon
             int filenum = 0;
             try
             {
-                // Every .txt file in the folder is examined. Files whose name does not carry a
-                // parsable date at baseLen throw inside the loop and are skipped.
-                files = dir.GetFiles("*.txt");
+                // Only the files that the log's own name pattern matches are examined. Files whose
+                // name does not carry a parsable date at baseLen throw inside the loop and are skipped.
+                files = dir.GetFiles(sourceFile);
                 filenum = files.Length;
             }
             catch (Exception)

@@ -26,6 +26,7 @@ namespace POSLinkSemiIntegration.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             string old = Path.Combine(folder, "Semi" + DateTime.Today.AddDays(-3).ToString("yyyyMMdd") + ".txt");
             string kept = Path.Combine(folder, "Semi" + DateTime.Today.AddDays(-2).ToString("yyyyMMdd") + ".txt");
+            string others = Path.Combine(folder, "Note" + DateTime.Today.AddDays(-3).ToString("yyyyMMdd") + ".txt");
             POSLinkSemi semi = POSLinkSemi.GetPOSLinkSemi();
             LogSetting previous = semi.GetLogSetting();
             LogSetting setting = new LogSetting { Enabled = true, Level = LogSetting.LogLevel.DEBUG, FilePath = folder, FileName = "Semi", Days = 2 };
@@ -44,9 +45,11 @@ namespace POSLinkSemiIntegration.Tests
 
                 File.WriteAllText(old, "");
                 File.WriteAllText(kept, "");
+                File.WriteAllText(others, "");
                 terminal.Transaction.DoCredit(request, out response);
                 Assert.False(File.Exists(old));
                 Assert.True(File.Exists(kept));
+                Assert.True(File.Exists(others));
 
                 semi.SetLogSetting(null);
                 Assert.Same(setting, semi.GetLogSetting());

@@ -26,7 +26,7 @@ namespace POSLinkCore.CommunicationSetting
         private int _timeout = -1;
 
         /// <summary>
-        /// An IPv4 address or a host name.
+        /// An IP address: TCP and HTTP parse it as one; TLS and HTTPS also take a host name.
         /// </summary>
         public string Ip { get { return _ip; } set { _ip = value; } }
         public int Port { get { return _port; } set { _port = value; } }
@@ -78,12 +78,12 @@ namespace POSLinkCore.CommunicationSetting
 
     /// <summary>
     /// The payment service on the same Android device, found by its package name. The calling
-    /// program passes a subclass of it.
+    /// program passes a subclass of its own, which the library takes for the Android channel.
     /// </summary>
     [ComVisible(true)]
     [Guid("6C1B1A40-2F0E-4F7A-9D3E-5A4B7C2E1F08")]
     [ClassInterface(ClassInterfaceType.AutoDual)]
-    public class AidlSetting : CommunicationSetting
+    public abstract class AidlSetting : CommunicationSetting
     {
         private string _packageName = "";
 
