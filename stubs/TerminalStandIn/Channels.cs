@@ -1,11 +1,13 @@
 // STAND-IN for the payment terminal: the channels besides plain TCP. TLS carries the same frames
 // (with a self-signed certificate made at start); HTTP and HTTPS take a request written as
 // "http(s)://ip:port?" and the frame in Base64, and answer with a status line, then the reply frame,
-// in one write, with no ACK or EOT; the payment service registered with the Android-binding
+// in one write, with no ACK or EOT, and a JSON body POSTed to /POSLinkJSON is answered the same way
+// with the reply body; the payment service registered with the Android-binding
 // stand-in takes the request frame's text and returns the reply frame's.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Security;
 using System.Security.Authentication;
 using System.Security.Cryptography;
@@ -72,34 +74,68 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// Answers each request on one connection with "HTTP/1.1 200 OK" and the reply frame.
+        /// Answers each request on one connection with "HTTP/1.1 200 OK" and the reply frame, or
+        /// for a POST the JSON reply body.
         /// </summary>
         private void ServeHttp(Stream stream)
         {
-            string body;
-            while ((body = ReadHttpRequest(stream)) != null)
+            int first;
+            while ((first = stream.ReadByte()) >= 0)
             {
+                if (first == 'P')
+                {
+                    Answer(stream, Encoding.UTF8.GetBytes(Terminal.RespondJson(Encoding.UTF8.GetString(ReadPost(stream)))));
+                    continue;
+                }
+                string body = ReadHttpRequest(stream, first);
+                if (body == null)
+                {
+                    return;
+                }
                 foreach (string reply in Terminal.Respond(body, new Exchange()))
                 {
-                    byte[] frame = Wire.Frame(reply);
-                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + frame.Length + "\r\n\r\n");
-                    byte[] answer = new byte[head.Length + frame.Length];
-                    head.CopyTo(answer, 0);
-                    frame.CopyTo(answer, head.Length);
-                    stream.Write(answer, 0, answer.Length);
+                    Answer(stream, Wire.Frame(reply));
                 }
             }
         }
 
+        private static void Answer(Stream stream, byte[] content)
+        {
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + content.Length + "\r\n\r\n");
+            byte[] answer = head.Concat(content).ToArray();
+            stream.Write(answer, 0, answer.Length);
+        }
+
         /// <summary>
-        /// The body of the frame written in Base64 after the '?', read until it decodes to a whole
-        /// frame; null at the end of the stream.
+        /// The body of a POST, its first byte already read: the head is read to its empty line,
+        /// then as many bytes as its Content-Length gives.
         /// </summary>
-        private static string ReadHttpRequest(Stream stream)
+        private static byte[] ReadPost(Stream stream)
+        {
+            StringBuilder head = new StringBuilder("P");
+            while (!head.ToString().EndsWith("\r\n\r\n"))
+            {
+                int b = stream.ReadByte();
+                if (b < 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                head.Append((char)b);
+            }
+            string length = head.ToString().Split("\r\n").First(line => line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase));
+            byte[] body = new byte[int.Parse(length.Substring(length.IndexOf(':') + 1).Trim())];
+            ReadExactly(stream, body, 0, body.Length);
+            return body;
+        }
+
+        /// <summary>
+        /// The body of the frame written in Base64 after the '?', its first byte already read, read
+        /// until it decodes to a whole frame; null at the end of the stream.
+        /// </summary>
+        private static string ReadHttpRequest(Stream stream, int first)
         {
             StringBuilder text = new StringBuilder();
-            int b;
-            while ((b = stream.ReadByte()) >= 0)
+            for (int b = first; b >= 0; b = stream.ReadByte())
             {
                 text.Append((char)b);
                 string request = text.ToString();
@@ -147,6 +183,15 @@ namespace TerminalStandIn
 
         private sealed class ServiceExchange : Exchange
         {
+            /// <summary>
+            /// The library has no JSON exchange on the Android channel, so the service keeps the
+            /// framed protocol.
+            /// </summary>
+            public override bool CarriesJson
+            {
+                get { return false; }
+            }
+
             public ManualResetEventSlim Aborted { get; } = new ManualResetEventSlim();
 
             public override bool WaitForCard(int milliseconds)

@@ -70,12 +70,13 @@ namespace TerminalStandIn
         /// <summary>
         /// Serves framed requests on one connection until the library closes it.
         /// </summary>
-        public static void ServeFrames(StandInTerminal terminal, Stream stream, int first = -1)
+        public static void ServeFrames(StandInTerminal terminal, Stream stream, int first = -1, int second = -1)
         {
             while (true)
             {
-                string body = ReadFrame(stream, first);
+                string body = ReadFrame(stream, first, second);
                 first = -1;
+                second = -1;
                 if (body == null)
                 {
                     return;
@@ -113,9 +114,9 @@ namespace TerminalStandIn
 
         /// <summary>
         /// The body of the next frame with a right check byte, answering NAK to the others; null
-        /// at the end of the stream. first is a byte already read from it, or -1.
+        /// at the end of the stream. first and second are bytes already read from it, or -1.
         /// </summary>
-        public static string ReadFrame(Stream stream, int first = -1)
+        public static string ReadFrame(Stream stream, int first = -1, int second = -1)
         {
             while (true)
             {
@@ -130,6 +131,11 @@ namespace TerminalStandIn
                     return null;
                 }
                 MemoryStream body = new MemoryStream();
+                if (second >= 0)
+                {
+                    body.WriteByte((byte)second);
+                    second = -1;
+                }
                 while ((b = stream.ReadByte()) >= 0 && b != Wire.Etx)
                 {
                     body.WriteByte((byte)b);

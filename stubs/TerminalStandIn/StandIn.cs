@@ -32,18 +32,19 @@ namespace TerminalStandIn
 
         /// <summary>
         /// A connection that starts with STX speaks the framed protocol, one that starts with "PJ"
-        /// the JSON one.
+        /// the JSON one; STX and "PJ" is the JSON one as a program's own channel frames it.
         /// </summary>
         private void ServeTcp(Stream stream)
         {
             int first = stream.ReadByte();
-            if (first == 'P')
+            int second = first == Wire.Stx ? stream.ReadByte() : -1;
+            if (first == 'P' || second == 'P')
             {
-                ServeJson(stream);
+                ServeJson(stream, second == 'P');
             }
             else if (first >= 0)
             {
-                FramedServer.ServeFrames(Terminal, stream, first);
+                FramedServer.ServeFrames(Terminal, stream, first, second);
             }
         }
 
@@ -51,7 +52,7 @@ namespace TerminalStandIn
 
         partial void StopOtherChannels();
 
-        partial void ServeJson(Stream stream);
+        partial void ServeJson(Stream stream, bool framed);
 
         public void Dispose()
         {

@@ -150,6 +150,14 @@ namespace TerminalStandIn
     public class Exchange
     {
         /// <summary>
+        /// Whether the channel of this exchange carries the JSON protocol when JsonProtocol is set.
+        /// </summary>
+        public virtual bool CarriesJson
+        {
+            get { return true; }
+        }
+
+        /// <summary>
         /// Sends a status report to the library before the reply.
         /// </summary>
         public virtual void SendStatus(string status)

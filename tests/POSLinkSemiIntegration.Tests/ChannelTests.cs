@@ -79,7 +79,7 @@ namespace POSLinkSemiIntegration.Tests
         /// <summary>
         /// The shortest channel that a calling program could write: a socket to the stand-in.
         /// </summary>
-        private class SocketChannel : CustomerCommunicationSetting
+        internal class SocketChannel : CustomerCommunicationSetting
         {
             private readonly int _port;
             private TcpClient _client;
@@ -115,7 +115,7 @@ namespace POSLinkSemiIntegration.Tests
             }
         }
 
-        private class ServiceSetting : AidlSetting
+        internal class ServiceSetting : AidlSetting
         {
         }
     }

@@ -1,6 +1,7 @@
 using POSLinkAdmin;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
+using POSLinkCore.CommunicationSetting;
 using POSLinkSemiIntegration.Batch;
 using POSLinkSemiIntegration.Report;
 using POSLinkSemiIntegration.Transaction;
@@ -32,6 +33,29 @@ namespace POSLinkSemiIntegration.Tests
             Assert.Equal("2800", response.AmountInformation.ApprovedAmount);
             Assert.Equal(TransactionType.SALE, response.TransactionType);
             Assert.Equal(StandIn.Terminal.OpenBatch[0].ReferenceNumber, response.TraceInformation.ReferenceNumber);
+        }
+
+        [Fact]
+        public void CreditSaleOverJsonOnHttpHttpsAndTheProgramsChannelAndFramedOnTheAndroidService()
+        {
+            CommunicationSetting[] settings =
+            {
+                new HttpSetting { Ip = "127.0.0.1", Port = StandIn.HttpPort, Timeout = 5000 },
+                new HttpsSetting { Ip = "127.0.0.1", Port = StandIn.HttpsPort, Timeout = 5000 },
+                new ChannelTests.SocketChannel(StandIn.Port) { Timeout = 5000 },
+                new ChannelTests.ServiceSetting { PackageName = StandIn.Terminal.Settings.PackageName },
+            };
+            for (int i = 0; i < settings.Length; i++)
+            {
+                Terminal terminal = Connect(settings[i]);
+                DoCreditResponse response;
+
+                ExecutionResult result = terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = (2000 + i).ToString() } }, out response);
+
+                Assert.Equal((int)(i < 3 ? POSLinkCommon.Common.ProtocalFlag.SOCKET : POSLinkCommon.Common.ProtocalFlag.SEMI), terminal.ProtocalFlag);
+                Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
+                Assert.Equal((2000 + i).ToString(), response.AmountInformation.ApprovedAmount);
+            }
         }
 
         [Fact]
