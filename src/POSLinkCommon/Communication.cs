@@ -201,8 +201,9 @@ namespace POSLinkCommon
                 return false;
             }
 
-            // These checks match the direct base type, unlike the constructor; a setting whose
-            // base type matches none of them leaves ip empty and is accepted as legal.
+            // The network checks match the exact type, as the constructor does, or the direct base
+            // type; the custom and AIDL checks match the direct base type. A setting that matches
+            // none of them leaves ip empty and is accepted as legal.
             if (setting.GetType().BaseType == typeof(CommunicationSetting.AidlSetting))
             {
                 if (string.IsNullOrEmpty((setting as CommunicationSetting.AidlSetting).PackageName))
@@ -216,25 +217,25 @@ namespace POSLinkCommon
             {
                 return true;
             }
-            else if (setting.GetType().BaseType == typeof(CommunicationSetting.TcpSetting))
+            else if (setting.GetType() == typeof(CommunicationSetting.TcpSetting) || setting.GetType().BaseType == typeof(CommunicationSetting.TcpSetting))
             {
                 CommunicationSetting.TcpSetting tcpSetting_ = setting as CommunicationSetting.TcpSetting;
                 ip = tcpSetting_.Ip;
                 port = tcpSetting_.Port;
             }
-            else if (setting.GetType().BaseType == typeof(CommunicationSetting.SslSetting))
+            else if (setting.GetType() == typeof(CommunicationSetting.SslSetting) || setting.GetType().BaseType == typeof(CommunicationSetting.SslSetting))
             {
                 CommunicationSetting.SslSetting sslSetting_ = setting as CommunicationSetting.SslSetting;
                 ip = sslSetting_.Ip;
                 port = sslSetting_.Port;
             }
-            else if (setting.GetType().BaseType == typeof(CommunicationSetting.HttpSetting))
+            else if (setting.GetType() == typeof(CommunicationSetting.HttpSetting) || setting.GetType().BaseType == typeof(CommunicationSetting.HttpSetting))
             {
                 CommunicationSetting.HttpSetting httpSetting_ = setting as CommunicationSetting.HttpSetting;
                 ip = httpSetting_.Ip;
                 port = httpSetting_.Port;
             }
-            else if (setting.GetType().BaseType == typeof(CommunicationSetting.HttpsSetting))
+            else if (setting.GetType() == typeof(CommunicationSetting.HttpsSetting) || setting.GetType().BaseType == typeof(CommunicationSetting.HttpsSetting))
             {
                 CommunicationSetting.HttpsSetting httpsSetting_ = setting as CommunicationSetting.HttpsSetting;
                 ip = httpsSetting_.Ip;
@@ -371,6 +372,12 @@ namespace POSLinkCommon
                             string[] aidlSplit = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] { (char)0x1c });
                             if (aidlSplit.Length >= 5 && aidlSplit[1] == "A35")
                             {
+                                // A report of five fields has no status field and is invalid.
+                                if (aidlSplit.Length == 5)
+                                {
+                                    Common.Log.WriteLog(Log.LogTypeEnum.ERROR, "Report Status is invalid.", Log.ConvertMessageTypeEnum.Empty);
+                                    continue;
+                                }
                                 // The last two characters of field 5 are stripped before the value
                                 // is parsed; with fewer than two characters Substring throws,
                                 // which here lands in the catch as an unknown error.
@@ -535,6 +542,12 @@ namespace POSLinkCommon
                             string[] codeRspSplit_ = Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] {(char) 0x1c});
                             if (codeRspSplit_.Length >= 5 && codeRspSplit_[1] == "A35")
                             {
+                                // A report of five fields has no status field and is invalid.
+                                if (codeRspSplit_.Length == 5)
+                                {
+                                    Common.Log.WriteLog(Log.LogTypeEnum.ERROR, "Report Status is invalid.", Log.ConvertMessageTypeEnum.Empty);
+                                    continue;
+                                }
                                 codeRspSplit_[5] = codeRspSplit_[5].Substring(0, codeRspSplit_[5].Length - 2);
                                 if (string.IsNullOrEmpty(codeRspSplit_[5]))
                                 {
