@@ -99,14 +99,14 @@ namespace POSLinkCommon
 				}
 				if (ack[0] == 6)
 				{
-					break;
+					return SendErrorCode.Ok;
 				}
 				if (ack[0] != 0 && ack[0] != 21)
 				{
 					return SendErrorCode.ReceiveAckError;
 				}
 			}
-			return SendErrorCode.Ok;
+			return SendErrorCode.ReceiveAckError;
 		}
 
 		public override SendErrorCode SendJson(byte[] msg, int index, bool isGeneralJson)
@@ -193,7 +193,7 @@ namespace POSLinkCommon
 				}
 				return SendErrorCode.ReceiveAckError;
 			}
-			return SendErrorCode.Ok;
+			return SendErrorCode.ReceiveAckError;
 		}
 
 		public override ReceiveErrorCode Receive(out byte[] buffer, int timeout)
