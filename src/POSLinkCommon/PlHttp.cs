@@ -161,7 +161,7 @@ namespace POSLinkCommon
 						byte[] peek = new byte[1];
 						if (this._tcpClient.Client.Receive(peek, System.Net.Sockets.SocketFlags.Peek) == 0)
 						{
-							break;
+							return ReceiveErrorCode.ReceiveDataError;
 						}
 					}
 					if (this._streamToServer.DataAvailable)
@@ -233,12 +233,12 @@ namespace POSLinkCommon
 				}
 				if (hasHttpStatus && hasStx && !hasEtx)
 				{
-					for (int i = 0; i < chunk.Length; i++)
+					for (int i = 0; i < readCount; i++)
 					{
 						if (chunk[i] == 3)
 						{
 							hasEtx = true;
-							if (i != chunk.Length - 1)
+							if (i != readCount - 1)
 							{
 								hasLrc = true;
 								readCount = i + 2;
@@ -292,6 +292,10 @@ namespace POSLinkCommon
 				}
 			}
 			while (!this._httpResponseMessage.IsCompleted);
+			if (this._httpResponseMessage.Status != TaskStatus.RanToCompletion)
+			{
+				return ReceiveErrorCode.ReceiveDataError;
+			}
 			if (this._httpResponseMessage.Result.ReasonPhrase != "OK")
 			{
 				return ReceiveErrorCode.ReceiveDataError;
@@ -326,9 +330,12 @@ namespace POSLinkCommon
 
 		public override void CloseJson()
 		{
-			this._httpResponseMessage.Dispose();
+			if (this._httpResponseMessage != null && this._httpResponseMessage.IsCompleted)
+			{
+				this._httpResponseMessage.Dispose();
+			}
 			this._httpResponseMessage = null;
-			this._httpClient.Dispose();
+			this._httpClient?.Dispose();
 			this._httpClient = null;
 		}
 
