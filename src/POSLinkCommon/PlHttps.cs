@@ -366,7 +366,7 @@ namespace POSLinkCommon
             }
             while (!_httpResponseMessage.IsCompleted);
 
-            if (_httpResponseMessage.Result.ReasonPhrase != "OK")
+            if (_httpResponseMessage.IsFaulted || _httpResponseMessage.IsCanceled || _httpResponseMessage.Result.ReasonPhrase != "OK")
             {
                 return ReceiveErrorCode.ReceiveDataError;
             }
@@ -397,10 +397,16 @@ namespace POSLinkCommon
 
         public override void CloseJson()
         {
-            _httpResponseMessage.Dispose();
+            if (_httpResponseMessage != null && _httpResponseMessage.IsCompleted)
+            {
+                _httpResponseMessage.Dispose();
+            }
             _httpResponseMessage = null;
 
-            _httpClient.Dispose();
+            if (_httpClient != null)
+            {
+                _httpClient.Dispose();
+            }
             _httpClient = null;
         }
 
