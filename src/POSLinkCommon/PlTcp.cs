@@ -208,8 +208,8 @@ namespace POSLinkCommon
 
         Common.Log.ConvertMessage(recvByte, Log.ConvertMessageTypeEnum.Receive);
 
-        // ACK ends the retries; NAK or a zero byte leads to another send; any other byte is an
-        // error.
+        // ACK ends the retries; NAK or a zero byte leads to another send, or to an error on the
+        // last pass; any other byte is an error.
         if (recvByte != null)
         {
           if (recvByte[0] == Common.Ack)
@@ -217,6 +217,10 @@ namespace POSLinkCommon
             break;
           }
           else if (recvByte[0] != Common.Nak && recvByte[0] != 0x00)
+          {
+            return SendErrorCode.ReceiveAckError;
+          }
+          else if (i == 2)
           {
             return SendErrorCode.ReceiveAckError;
           }
@@ -365,12 +369,17 @@ namespace POSLinkCommon
           normalACK[normalACK.Length - 1] = 6;
         }
 
-        // Only the last byte decides ACK or not; NAK or zero means try again, and any other value
-        // is an error.
+        // Only the last byte decides ACK or not; NAK or zero means try again until the last pass,
+        // and any other value is an error.
         if (recvACK[recvACK.Length - 1] != Common.Ack)
         {
           Common.Log.WriteLog(Log.LogTypeEnum.DEBUG, "not receive ACK", Log.ConvertMessageTypeEnum.Empty, false);
           if (recvACK[recvACK.Length - 1] != Common.Nak && recvACK[recvACK.Length - 1] != 0x00)
+          {
+            return SendErrorCode.ReceiveAckError;
+          }
+
+          if (i == 2)
           {
             return SendErrorCode.ReceiveAckError;
           }
@@ -521,15 +530,14 @@ namespace POSLinkCommon
 
           if (startFlag == true && etxFlag == false)
           {
-            // The scan covers the whole buffer, not just realLen, and relies on the fresh zeroed
-            // buffer. When ETX is followed by at least one byte, realLen is cut to keep ETX plus
-            // the LRC byte.
-            for (int i = 0; i < tempBuffer.Length; i++)
+            // The scan covers only the realLen bytes of this read. When ETX is followed by at
+            // least one byte, realLen is cut to keep ETX plus the LRC byte.
+            for (int i = 0; i < realLen; i++)
             {
               if (tempBuffer[i] == Common.Etx)
               {
                 etxFlag = true;
-                if (i != tempBuffer.Length - 1)
+                if (i != realLen - 1)
                 {
                   checkLrc = true;
                   realLen = i + 2;
@@ -537,7 +545,7 @@ namespace POSLinkCommon
                 }
                 else
                 {
-                  // When ETX is the last byte of the buffer, the next read asks for one byte only,
+                  // When ETX is the last byte of this read, the next read asks for one byte only,
                   // the LRC.
                   recvLen = 1;
                 }
@@ -712,9 +720,18 @@ namespace POSLinkCommon
         {
           if (startFlag == false)
           {
-            // This tests the buffer capacity of 1000, not realLen, so a short first read still
-            // parses bytes 5 to 10 as the length.
-            if (tempBuffer.Length >= headLength)
+            // Bytes 5 to 10 are parsed as the length only once the whole head has arrived; a short
+            // read is kept and joined with the next one.
+            if (buff != null)
+            {
+              byte[] headTemp = new byte[realLen];
+              Array.Copy(tempBuffer, 0, headTemp, 0, realLen);
+              tempBuffer = Common.ConcatArray(buff, headTemp);
+              realLen = tempBuffer.Length;
+              buff = null;
+            }
+
+            if (realLen >= headLength)
             {
               byte[] intLength = new byte[6];
               Array.Copy(tempBuffer, 5, intLength, 0, 6);
@@ -733,8 +750,9 @@ namespace POSLinkCommon
             }
             else
             {
-              Common.Log.WriteLog(Log.LogTypeEnum.ERROR, System.Text.Encoding.UTF8.GetString(tempBuffer), Log.ConvertMessageTypeEnum.Empty, false);
-              return ReceiveErrorCode.ReceiveDataError;
+              buff = new byte[realLen];
+              Array.Copy(tempBuffer, 0, buff, 0, realLen);
+              continue;
             }
           }
 

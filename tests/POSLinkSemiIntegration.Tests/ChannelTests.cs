@@ -1,5 +1,8 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
 using POSLinkCore.CommunicationSetting;
@@ -46,6 +49,15 @@ namespace POSLinkSemiIntegration.Tests
         public void CreditOverTheAndroidPaymentService()
         {
             AssertCreditApproved(new ServiceSetting { PackageName = "channel.tests" });
+        }
+
+        [Fact]
+        public void CreditOverTcpWithTheRepliesArrivingAByteAtATime()
+        {
+            using (BytewiseRelay relay = new BytewiseRelay(StandIn.Port))
+            {
+                AssertCreditApproved(new TcpSetting { Ip = "127.0.0.1", Port = relay.Port, Timeout = 5000 });
+            }
         }
 
         [Fact]
@@ -112,6 +124,56 @@ namespace POSLinkSemiIntegration.Tests
             public override bool IsSameCommunication(CustomerCommunicationSetting other)
             {
                 return other is SocketChannel channel && channel._port == _port;
+            }
+        }
+
+        /// <summary>
+        /// Passes the library's bytes on to the stand-in as they come, and the stand-in's back a
+        /// byte at a time, as a slow network may deliver them.
+        /// </summary>
+        internal sealed class BytewiseRelay : IDisposable
+        {
+            private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+
+            public BytewiseRelay(int port)
+            {
+                _listener.Start();
+                Task.Run(async () =>
+                {
+                    while (true)
+                    {
+                        TcpClient library = await _listener.AcceptTcpClientAsync();
+                        TcpClient terminal = new TcpClient("127.0.0.1", port);
+                        library.NoDelay = true;
+                        _ = library.GetStream().CopyToAsync(terminal.GetStream()).ContinueWith(_ => terminal.Close());
+                        _ = Task.Run(() =>
+                        {
+                            try
+                            {
+                                int next;
+                                while ((next = terminal.GetStream().ReadByte()) >= 0)
+                                {
+                                    library.GetStream().WriteByte((byte)next);
+                                    Thread.Sleep(1);
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+                            library.Close();
+                        });
+                    }
+                });
+            }
+
+            public int Port
+            {
+                get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+            }
+
+            public void Dispose()
+            {
+                _listener.Stop();
             }
         }
 

@@ -36,6 +36,22 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
+        public void CreditSaleOverJsonWithTheRepliesArrivingAByteAtATime()
+        {
+            using (ChannelTests.BytewiseRelay relay = new ChannelTests.BytewiseRelay(StandIn.Port))
+            {
+                Terminal terminal = Connect(new TcpSetting { Ip = "127.0.0.1", Port = relay.Port, Timeout = 5000 });
+                DoCreditResponse response;
+
+                ExecutionResult result = terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "2500" } }, out response);
+
+                Assert.Equal((int)POSLinkCommon.Common.ProtocalFlag.SOCKET, terminal.ProtocalFlag);
+                Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
+                Assert.Equal("2500", response.AmountInformation.ApprovedAmount);
+            }
+        }
+
+        [Fact]
         public void CreditSaleOverJsonOnHttpHttpsAndTheProgramsChannelAndFramedOnTheAndroidService()
         {
             CommunicationSetting[] settings =
