@@ -82,6 +82,7 @@ namespace POSLinkSemiIntegration
             // null-request or failed exchange.
             response = new MultipleCommandsResponse();
             List<byte[]> cmds = new List<byte[]>();
+            List<Request> packedRequests = new List<Request>();
             // 若requests為null
             if (requests == null)
             {
@@ -96,6 +97,7 @@ namespace POSLinkSemiIntegration
                 if (requests[i] != null)
                 {
                     cmds.Add(PackMultiCommand(requests[i]));
+                    packedRequests.Add(requests[i]);
                 }
             }
             List<byte[]> results = null;
@@ -133,9 +135,9 @@ namespace POSLinkSemiIntegration
                         byte[] fixResult = new byte[oneResult.Length + 1];
                         Array.Copy(oneResult, 0, fixResult, 0, oneResult.Length);
                         fixResult[fixResult.Length - 1] = packMethod;
-                        // Result i pairs with requests[i - 4]; more results than requests throws
-                        // IndexOutOfRange, and a null request there fails in UnpackMultiCommand.
-                        fixResults.Add(UnpackMultiCommand(fixResult, requests[i - 4]));
+                        // Result i pairs with the (i - 4)th packed non-null request; more results
+                        // than packed requests throws ArgumentOutOfRange.
+                        fixResults.Add(UnpackMultiCommand(fixResult, packedRequests[i - 4]));
                     }
                     response.Responses = fixResults.ToArray();
                 }

@@ -31,6 +31,17 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
+        public void ANullAmongTheRequestsIsSkippedAndTheOthersGetTheirOwnReplies()
+        {
+            MultipleCommandsResponse response;
+
+            ExecutionResult result = Connect().MultipleCommands(new Request[] { null, Sale("1234"), null, Sale("500") }, out response);
+
+            Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
+            Assert.Equal(new[] { "1234", "500" }, response.Responses.Select(r => ((DoCreditResponse)r).AmountInformation.ApprovedAmount));
+        }
+
+        [Fact]
         public void CommandsFillingSeveralPagesEachWayComeBackInOrder()
         {
             MultipleCommandsResponse response;
