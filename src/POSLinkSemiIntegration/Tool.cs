@@ -31,9 +31,14 @@ namespace POSLinkSemiIntegration
             jsonRequestMainModule.version = "2.00";
             jsonRequestMainModule.request = new List<JsonRequestModule>();
             jsonRequestMainModule.request.Add(jsonRequestModule);
-            // Appends to the shared Common list on every call, so the list grows by the same types
-            // each time a frame is packed.
-            Common.KnowTypeList.AddRange(KnowTypeList);
+            // Adds to the shared Common list only the types it does not already hold.
+            foreach (System.Type type in KnowTypeList)
+            {
+                if (!Common.KnowTypeList.Contains(type))
+                {
+                    Common.KnowTypeList.Add(type);
+                }
+            }
             return jsonRequestMainModule.Pack(Common.KnowTypeList);
         }
         /// <summary>
