@@ -193,6 +193,10 @@ namespace POSLinkCommon
             {
                 return SendErrorCode.ReceiveAckError;
             }
+            else if (retryTime == RETRY - 1)
+            {
+                return SendErrorCode.ReceiveAckError;
+            }
         }
       }
       return SendErrorCode.Ok;
@@ -315,7 +319,11 @@ namespace POSLinkCommon
         {
           if (buffer[buffer.Length - 1] == 0x00 || buffer[buffer.Length - 1] == 0x15)
           {
-            // retry
+            // retry, unless this was the last try
+            if (retryTime == RETRY - 1)
+            {
+              return SendErrorCode.ReceiveAckError;
+            }
           }
           else
           {
@@ -438,12 +446,12 @@ namespace POSLinkCommon
 
           if (bSTX && !bEtx)
           {
-            for (int i = 0; i < reads.Length; i++)
+            for (int i = 0; i < read; i++)
             {
               if (reads[i] == 0x03)
               {
                 bEtx = true;
-                if (i != reads.Length - 1)
+                if (i != read - 1)
                 {
                   bLrc = true;
                   read = i + 2;
@@ -578,14 +586,19 @@ namespace POSLinkCommon
         {
           if (!bHead)
           {
-            if (reads.Length >= version_len) //get header
+            // A short head is kept in total and joined with the next read.
+            byte[] head = new byte[read];
+            Array.Copy(reads, 0, head, 0, read);
+            head = Common.ConcatArray(total, head);
+            if (head.Length >= version_len) //get header
             {
               byte[] header = new byte[6];
-              Array.Copy(reads, 5, header, 0, 6);//Change for general PIN pad. 5 is PJ017 length
+              Array.Copy(head, 5, header, 0, 6);//Change for general PIN pad. 5 is PJ017 length
               string headerStr = Encoding.UTF8.GetString(header);
               try
               {
-                length = int.Parse(headerStr) + version_len;
+                // The bytes kept from earlier reads are already in total.
+                length = int.Parse(headerStr) + version_len - (head.Length - read);
               }
               catch (Exception ex)
               {
@@ -597,8 +610,8 @@ namespace POSLinkCommon
             }
             else
             {
-              Common.Log.WriteLog(Log.LogTypeEnum.ERROR, (Encoding.UTF8.GetString(reads)));
-              return ReceiveErrorCode.ReceiveDataError;
+              total = head;
+              continue;
             }
           }
 
