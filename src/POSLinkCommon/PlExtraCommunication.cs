@@ -81,7 +81,6 @@ namespace POSLinkCommon
 						}
 						return SendErrorCode.ReceiveAckTimeout;
 					}
-					readCount = -1;
 					readCount = this._customerCommSetting.Read(ref ack, 0, 1);
 					if (readCount < 0)
 					{
@@ -150,8 +149,7 @@ namespace POSLinkCommon
 						}
 						return SendErrorCode.ReceiveAckTimeout;
 					}
-					int readCount = -1;
-					readCount = this._customerCommSetting.Read(ref ack, received, ackLength - received);
+					int readCount = this._customerCommSetting.Read(ref ack, received, ackLength - received);
 					if (readCount < 0)
 					{
 						return SendErrorCode.ReceiveAckError;
@@ -208,7 +206,7 @@ namespace POSLinkCommon
 			while (true)
 			{
 				TimeSpan elapsed = DateTime.Now - start;
-				if (elapsed.TotalMilliseconds > (double)timeout)
+				if (elapsed.TotalMilliseconds > timeout)
 				{
 					break;
 				}
@@ -343,7 +341,7 @@ namespace POSLinkCommon
 			while (true)
 			{
 				TimeSpan elapsed = DateTime.Now - start;
-				if (elapsed.TotalMilliseconds > (double)timeout)
+				if (elapsed.TotalMilliseconds > timeout)
 				{
 					break;
 				}
@@ -518,8 +516,7 @@ namespace POSLinkCommon
 				{
 					break;
 				}
-				int readCount = -1;
-				readCount = this._customerCommSetting.Read(ref eot, received, eotLength - received);
+				int readCount = this._customerCommSetting.Read(ref eot, received, eotLength - received);
 				if (readCount < 0)
 				{
 					break;
@@ -603,8 +600,7 @@ namespace POSLinkCommon
 			text += Encoding.UTF8.GetString(package);
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			byte lrc = Common.CreateLrc(bytes);
-			byte[] result = null;
-			result = new byte[bytes.Length + 2];
+			byte[] result = new byte[bytes.Length + 2];
 			result[0] = 2;
 			Array.Copy(bytes, 0, result, 1, bytes.Length);
 			result[result.Length - 1] = lrc;
@@ -633,8 +629,7 @@ namespace POSLinkCommon
 			text += Encoding.UTF8.GetString(package);
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			byte lrc = Common.CreateLrc(bytes);
-			byte[] result = null;
-			result = new byte[bytes.Length + 2];
+			byte[] result = new byte[bytes.Length + 2];
 			result[0] = 2;
 			Array.Copy(bytes, 0, result, 1, bytes.Length);
 			result[result.Length - 1] = lrc;

@@ -133,7 +133,7 @@ namespace POSLinkCommon
 			{
 				chunk = new byte[readSize];
 				TimeSpan elapsed = DateTime.Now - start;
-				if (elapsed.TotalMilliseconds > (double)timeout)
+				if (elapsed.TotalMilliseconds > timeout)
 				{
 					return ReceiveErrorCode.ReceiveDataTimeout;
 				}
@@ -286,7 +286,7 @@ namespace POSLinkCommon
 			DateTime start = DateTime.Now;
 			do
 			{
-				if ((DateTime.Now - start).TotalMilliseconds > (double)timeout)
+				if ((DateTime.Now - start).TotalMilliseconds > timeout)
 				{
 					return ReceiveErrorCode.ReceiveDataTimeout;
 				}
