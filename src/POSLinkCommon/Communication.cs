@@ -369,7 +369,7 @@ namespace POSLinkCommon
                         {
                             // Replies are split on 0x1C, the field separator; a reply whose second
                             // field is "A35" is a status report, not the answer to the request.
-                            string[] aidlSplit = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] { (char)0x1c });
+                            string[] aidlSplit = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] { POSLinkConstant.FS });
                             if (aidlSplit.Length >= 5 && aidlSplit[1] == "A35")
                             {
                                 // A report of five fields has no status field and is invalid.
@@ -539,7 +539,7 @@ namespace POSLinkCommon
                         // Report Status
                         if (receivedData != null && receivedData.Length > 8)
                         {
-                            string[] codeRspSplit_ = Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] {(char) 0x1c});
+                            string[] codeRspSplit_ = Encoding.GetEncoding("iso-8859-1").GetString(receivedData).Split(new char[] {POSLinkConstant.FS});
                             if (codeRspSplit_.Length >= 5 && codeRspSplit_[1] == "A35")
                             {
                                 // A report of five fields has no status field and is invalid.
@@ -827,10 +827,10 @@ namespace POSLinkCommon
             List<byte[]> sendMessageList = new List<byte[]>();
             // The combined payload is a header followed by each command in Base64, all separated
             // by 0x1C.
-            string sendMessageString = "M00" + (char)0x1c + "1.65";
+            string sendMessageString = "M00" + POSLinkConstant.FS + "1.65";
             for (int i = 0; i < requestMessage.Count; i++)
             {
-                sendMessageString = sendMessageString + (char)0x1c;
+                sendMessageString = sendMessageString + POSLinkConstant.FS;
                 // The last byte of each request is dropped before encoding; this assumes every
                 // request is at least one byte long, since an empty one makes the array size -1
                 // and throws.
@@ -873,7 +873,7 @@ namespace POSLinkCommon
                 // Each page is prefixed with the count of pages still to follow, in three digits,
                 // so with 3 pages the numbers run 002, 001, 000; the receiver and the loop below
                 // use 0 as the last page.
-                cutMessage = (char)0x2 + pageTotal.ToString("D3") + (char)0x1c + cutMessage + (char)0x3;
+                cutMessage = POSLinkConstant.STX + pageTotal.ToString("D3") + POSLinkConstant.FS + cutMessage + POSLinkConstant.ETX;
                 byte[] messageByte = Common.AddStxAndLrc(cutMessage);
 
                 sendMessageList.Add(messageByte);
@@ -1011,7 +1011,7 @@ namespace POSLinkCommon
                     responseMessageStr += messageStr_.Substring(3, messageStr_.Length - 5);
                 }
 
-                string[] messageArray_ = responseMessageStr.Split((char)0x1c);
+                string[] messageArray_ = responseMessageStr.Split(POSLinkConstant.FS);
                 // Fields from index 4 onward are treated as Base64 commands and decoded only for
                 // logging, while the caller gets every field, header fields included, as raw
                 // ISO-8859-1 bytes.
@@ -1067,12 +1067,12 @@ namespace POSLinkCommon
                 return false;
             }
 
-            if (response[0] != 0x02)
+            if (response[0] != Common.Stx)
             {
                 return false;
             }
 
-            if (response[response.Length - 2] != 0x03)
+            if (response[response.Length - 2] != Common.Etx)
             {
                 return false;
             }
@@ -1081,7 +1081,7 @@ namespace POSLinkCommon
             int stxNumber = 0;
             for (int i = 0; i < response.Length - 1; i++)
             {
-                if (response[i] == 0x02)
+                if (response[i] == Common.Stx)
                 {
                     stxNumber += 1;
                 }
@@ -1094,7 +1094,7 @@ namespace POSLinkCommon
                 // dropped and the ref array is replaced, so the caller sees only the final frame.
                 for (int i = response.Length - 2; i >= 0; i--)
                 {
-                    if (response[i] == 0x02)
+                    if (response[i] == Common.Stx)
                     {
                         byte[] data = new byte[response.Length - i];
                         Array.Copy(response, i, data, 0, response.Length - i);

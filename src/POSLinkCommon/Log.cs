@@ -893,7 +893,7 @@ namespace POSLinkCommon
                 orignstr = Encoding.UTF8.GetString(message);
                 // A leading STX byte (0x02) is shown as "[02]". If the last byte is a control
                 // byte, it is shown as bracketed hex. The JSON body in between is left readable.
-                if (message[0] == 0x02)
+                if (message[0] == Common.Stx)
                 {
                     orignstr = "[02]" + orignstr.Substring(1, orignstr.Length - 1);
 

@@ -96,11 +96,11 @@ namespace POSLinkCommon
 				{
 					continue;
 				}
-				if (ack[0] == 6)
+				if (ack[0] == Common.Ack)
 				{
 					return SendErrorCode.Ok;
 				}
-				if (ack[0] != 0 && ack[0] != 21)
+				if (ack[0] != 0 && ack[0] != Common.Nak)
 				{
 					return SendErrorCode.ReceiveAckError;
 				}
@@ -167,7 +167,7 @@ namespace POSLinkCommon
 				byte[] expectedAck;
 				if (isGeneralJson)
 				{
-					expectedAck = new byte[] { 6 };
+					expectedAck = new byte[] { Common.Ack };
 				}
 				else
 				{
@@ -175,11 +175,11 @@ namespace POSLinkCommon
 					Array.Copy(msg, 1, expectedAck, 0, 15);
 					Array.Copy(new byte[] { 48, 48, 48, 48, 48, 49 }, 0, expectedAck, 5, 6);
 					expectedAck[expectedAck.Length - 2] = 48;
-					expectedAck[expectedAck.Length - 1] = 6;
+					expectedAck[expectedAck.Length - 1] = Common.Ack;
 				}
-				if (ack[ack.Length - 1] != 6)
+				if (ack[ack.Length - 1] != Common.Ack)
 				{
-					if (ack[ack.Length - 1] != 0 && ack[ack.Length - 1] != 21)
+					if (ack[ack.Length - 1] != 0 && ack[ack.Length - 1] != Common.Nak)
 					{
 						return SendErrorCode.ReceiveAckError;
 					}
@@ -244,7 +244,7 @@ namespace POSLinkCommon
 				}
 				if (!hasStx)
 				{
-					if (chunk[0] != 2)
+					if (chunk[0] != Common.Stx)
 					{
 						byte[] unexpected = new byte[readCount];
 						Array.Copy(chunk, 0, unexpected, 0, readCount);
@@ -255,7 +255,7 @@ namespace POSLinkCommon
 				}
 				if (hasStx && !hasEtx)
 				{
-					if (chunk[0] == 3)
+					if (chunk[0] == Common.Etx)
 					{
 						hasEtx = true;
 					}
@@ -297,7 +297,7 @@ namespace POSLinkCommon
 				{
 					return ReceiveErrorCode.Ok;
 				}
-				byte[] ack = new byte[] { 6 };
+				byte[] ack = new byte[] { Common.Ack };
 				Common.Log.ConvertMessage(ack, Log.ConvertMessageTypeEnum.Send);
 				try
 				{
@@ -377,7 +377,7 @@ namespace POSLinkCommon
 				{
 					if (!hasStx)
 					{
-						if (chunk[0] != 2)
+						if (chunk[0] != Common.Stx)
 						{
 							Common.Log.ConvertMessage(chunk, Log.ConvertMessageTypeEnum.Receive);
 							return ReceiveErrorCode.ReceiveDataError;
@@ -426,7 +426,7 @@ namespace POSLinkCommon
 				}
 				Common.Log.ConvertMessageJson(frame, Log.ConvertMessageTypeEnum.Receive);
 				frame = new byte[1 + header.Length + body.Length + 1];
-				frame[0] = 2;
+				frame[0] = Common.Stx;
 				Array.Copy(header, 0, frame, 1, header.Length);
 				Array.Copy(body, 0, frame, 1 + header.Length, body.Length);
 				Array.Copy(lrcByte, 0, frame, frame.Length - 1, 1);
@@ -447,7 +447,7 @@ namespace POSLinkCommon
 				byte[] ack;
 				if (isGeneralJson)
 				{
-					ack = new byte[] { 6 };
+					ack = new byte[] { Common.Ack };
 				}
 				else
 				{
@@ -455,7 +455,7 @@ namespace POSLinkCommon
 					Array.Copy(frame, 1, ack, 0, 15);
 					Array.Copy(new byte[] { 48, 48, 48, 48, 48, 49 }, 0, ack, 5, 6);
 					ack[ack.Length - 2] = 48;
-					ack[ack.Length - 1] = 6;
+					ack[ack.Length - 1] = Common.Ack;
 				}
 				Common.Log.ConvertMessage(ack, Log.ConvertMessageTypeEnum.Send);
 				try
@@ -571,7 +571,7 @@ namespace POSLinkCommon
 			byte jsonLrc = Common.CreateLrc(Encoding.ASCII.GetBytes(json));
 			byte[] bytes = Encoding.UTF8.GetBytes(json);
 			byte[] jsonMessage = new byte[bytes.Length + 2];
-			jsonMessage[0] = 2;
+			jsonMessage[0] = Common.Stx;
 			Array.Copy(bytes, 0, jsonMessage, 1, bytes.Length);
 			jsonMessage[jsonMessage.Length - 1] = jsonLrc;
 			return jsonMessage;
@@ -601,7 +601,7 @@ namespace POSLinkCommon
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			byte lrc = Common.CreateLrc(bytes);
 			byte[] result = new byte[bytes.Length + 2];
-			result[0] = 2;
+			result[0] = Common.Stx;
 			Array.Copy(bytes, 0, result, 1, bytes.Length);
 			result[result.Length - 1] = lrc;
 			return result;
@@ -630,7 +630,7 @@ namespace POSLinkCommon
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			byte lrc = Common.CreateLrc(bytes);
 			byte[] result = new byte[bytes.Length + 2];
-			result[0] = 2;
+			result[0] = Common.Stx;
 			Array.Copy(bytes, 0, result, 1, bytes.Length);
 			result[result.Length - 1] = lrc;
 			return result;

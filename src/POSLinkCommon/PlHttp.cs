@@ -219,7 +219,7 @@ namespace POSLinkCommon
 				{
 					for (int i = 0; i < chunk.Length; i++)
 					{
-						if (chunk[i] == 2 && i != chunk.Length - 1)
+						if (chunk[i] == Common.Stx && i != chunk.Length - 1)
 						{
 							byte[] fromStx = new byte[readCount - i];
 							Array.Copy(chunk, i, fromStx, 0, readCount - i);
@@ -235,7 +235,7 @@ namespace POSLinkCommon
 				{
 					for (int i = 0; i < readCount; i++)
 					{
-						if (chunk[i] == 3)
+						if (chunk[i] == Common.Etx)
 						{
 							hasEtx = true;
 							if (i != readCount - 1)

@@ -272,7 +272,7 @@ namespace POSLinkCommon
                     {
                         for (int i = 0; i < recvBuff.Length; i++)
                         {
-                            if (recvBuff[i] == 0x02)
+                            if (recvBuff[i] == Common.Stx)
                             {
                                 if (i != recvBuff.Length - 1)
                                 {
@@ -296,7 +296,7 @@ namespace POSLinkCommon
                     {
                         for (int i = 0; i < recvBuff.Length; i++)
                         {
-                            if (recvBuff[i] == 0x03)
+                            if (recvBuff[i] == Common.Etx)
                             {
                                 etxOk = true;
 

@@ -184,12 +184,12 @@ namespace POSLinkCommon
         Common.Log.ConvertMessage(buffer, Log.ConvertMessageTypeEnum.Receive);
         if (buffer != null)
         {
-            if (buffer[0] == 0x06)
+            if (buffer[0] == Common.Ack)
             {
                 // Is ACK?
                 break;
             }
-            else if (buffer[0] != 0x00 && buffer[0] != 0x15)
+            else if (buffer[0] != 0x00 && buffer[0] != Common.Nak)
             {
                 return SendErrorCode.ReceiveAckError;
             }
@@ -300,7 +300,7 @@ namespace POSLinkCommon
         if (isGeneralJson)
         {
           ackPackage = new byte[1];
-          ackPackage[0] = 0x06;
+          ackPackage[0] = Common.Ack;
         }
         else
         {
@@ -312,12 +312,12 @@ namespace POSLinkCommon
           Array.Copy(msg, 0, ackPackage, 0, 15);
           Array.Copy(new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x31 }, 0, ackPackage, 5, 6);
           ackPackage[ackPackage.Length - 2] = 0x30;
-          ackPackage[ackPackage.Length - 1] = 0x06;
+          ackPackage[ackPackage.Length - 1] = Common.Ack;
         }
 
-        if (buffer[buffer.Length - 1] != 0x06)
+        if (buffer[buffer.Length - 1] != Common.Ack)
         {
-          if (buffer[buffer.Length - 1] == 0x00 || buffer[buffer.Length - 1] == 0x15)
+          if (buffer[buffer.Length - 1] == 0x00 || buffer[buffer.Length - 1] == Common.Nak)
           {
             // retry, unless this was the last try
             if (retryTime == RETRY - 1)
@@ -433,7 +433,7 @@ namespace POSLinkCommon
         {
           if (bSTX == false)
           {
-            if (reads[0] != 0x02)
+            if (reads[0] != Common.Stx)
             {
               byte[] b = new byte[read];
               Array.Copy(reads, 0, b, 0, read);
@@ -448,7 +448,7 @@ namespace POSLinkCommon
           {
             for (int i = 0; i < read; i++)
             {
-              if (reads[i] == 0x03)
+              if (reads[i] == Common.Etx)
               {
                 bEtx = true;
                 if (i != read - 1)
@@ -495,7 +495,7 @@ namespace POSLinkCommon
         return ReceiveErrorCode.Ok;
       }
 
-      byte[] Ack = new byte[1] { 0x06 };
+      byte[] Ack = new byte[1] { Common.Ack };
       Common.Log.ConvertMessage(Ack, Log.ConvertMessageTypeEnum.Send);
       try
       {
@@ -651,7 +651,7 @@ namespace POSLinkCommon
       if (isGeneralJson)
       {
         ackPackage = new byte[1];
-        ackPackage[0] = 0x06;
+        ackPackage[0] = Common.Ack;
       }
       else
       {
@@ -663,7 +663,7 @@ namespace POSLinkCommon
         Array.Copy(total, 0, ackPackage, 0, 15);
         Array.Copy(new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x31 }, 0, ackPackage, 5, 6);
         ackPackage[ackPackage.Length - 2] = 0x30;
-        ackPackage[ackPackage.Length - 1] = 0x06;
+        ackPackage[ackPackage.Length - 1] = Common.Ack;
       }
 
       Common.Log.ConvertMessage(ackPackage, Log.ConvertMessageTypeEnum.Send);

@@ -366,7 +366,7 @@ namespace POSLinkCommon
           Array.Copy(msg, 0, normalACK, 0, 15);
           Array.Copy(new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x31 }, 0, normalACK, 5, 6);
           normalACK[normalACK.Length - 2] = 0x30;
-          normalACK[normalACK.Length - 1] = 6;
+          normalACK[normalACK.Length - 1] = Common.Ack;
         }
 
         // Only the last byte decides ACK or not; NAK or zero means try again until the last pass,
