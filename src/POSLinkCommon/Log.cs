@@ -1188,9 +1188,9 @@ namespace POSLinkCommon
                         // The match text "data":" is 8 characters, and the extra 1 drops the
                         // closing quote.
                         string data = match.Value.Substring(8, match.Value.Length - 9);
-                        // Replace affects every occurrence of that text anywhere in the message,
-                        // not only the matched value.
-                        msg = msg.Replace(data, "***:" + data.Length);
+                        // The whole matched "data" member is replaced, so an empty value is
+                        // masked too and the same text elsewhere in the message is left alone.
+                        msg = msg.Replace(match.Value, "\"data\":\"***:" + data.Length + "\"");
                     }
                 }
                 catch (RegexMatchTimeoutException)

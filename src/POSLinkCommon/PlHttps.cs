@@ -48,7 +48,10 @@ namespace POSLinkCommon
 
                 _tcpClient = new TcpClient(_commSetting.Ip, _commSetting.Port);
                 _sslStream = new SslStream(_tcpClient.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate), null);
-                var Task = _sslStream.AuthenticateAsClientAsync(ip, null, SslProtocols.Tls12, false).Wait(3000);
+                if (!_sslStream.AuthenticateAsClientAsync(ip, null, SslProtocols.Tls12, false).Wait(3000))
+                {
+                    throw new TimeoutException("The TLS handshake did not finish within 3 seconds.");
+                }
             }
             catch (Exception e)
             {

@@ -43,10 +43,13 @@ namespace POSLinkCommon
         //Authenticate the server but don't require the client to authenticate.
         var targetHost = _commSetting.Ip;
 
-        _sslStream.AuthenticateAsClientAsync(targetHost,
+        if (!_sslStream.AuthenticateAsClientAsync(targetHost,
         new X509CertificateCollection(),
         SslProtocols.Tls12,
-        false).Wait(3000);
+        false).Wait(3000))
+        {
+          throw new TimeoutException("The TLS handshake did not finish within 3 seconds.");
+        }
       }
       catch (Exception ex)
       {
@@ -77,10 +80,13 @@ namespace POSLinkCommon
         //Authenticate the server but don't require the client to authenticate.
         var targetHost = _commSetting.Ip;
 
-        _sslStream.AuthenticateAsClientAsync(targetHost,
+        if (!_sslStream.AuthenticateAsClientAsync(targetHost,
           null,
           SslProtocols.Tls12,
-          false).Wait(3000);
+          false).Wait(3000))
+        {
+          throw new TimeoutException("The TLS handshake did not finish within 3 seconds.");
+        }
       }
       catch (Exception ex)
       {
@@ -101,6 +107,10 @@ namespace POSLinkCommon
     public override SendErrorCode Send(byte[] msg)
     {
       const int RETRY = 3;
+      // A read still pending when a try times out goes on into the next try, as the stream takes
+      // one read at a time; it fills the buffer that it carries as its state.
+      bool bReadState = false;
+      IAsyncResult ar = null;
       for (int retryTime = 0; retryTime < RETRY; retryTime++)  // Fail to receive ACK, then retry
       {
         if (_tcpClient == null || _tcpClient.Connected == false) return SendErrorCode.ConnectError;
@@ -117,8 +127,6 @@ namespace POSLinkCommon
         }
 
         byte[] buffer = new byte[1];
-        bool bReadState = false;
-        IAsyncResult ar = null;
         int read = -1;
         var beforeDT = System.DateTime.Now;
         do
@@ -154,6 +162,7 @@ namespace POSLinkCommon
             if (bReadState && null != ar && ar.IsCompleted)
             {
               read = _sslStream.EndRead(ar);
+              buffer = (byte[])ar.AsyncState;
               bReadState = false;
             }
             else
@@ -213,6 +222,9 @@ namespace POSLinkCommon
         msg = packUpdateResourceHead(msg, index, false);
       }
       const int RETRY = 3;
+      // As in Send, a read still pending from a try that timed out goes on into the next try.
+      bool bReadState = false;
+      IAsyncResult ar = null;
       for (int retryTime = 0; retryTime < RETRY; retryTime++)  // Fail to receive ACK, then retry
       {
         if (_tcpClient == null || _tcpClient.Connected == false) return SendErrorCode.ConnectError;
@@ -234,8 +246,6 @@ namespace POSLinkCommon
           len = 1;
         }
         byte[] buffer = new byte[len];
-        bool bReadState = false;
-        IAsyncResult ar = null;
         int read = 0;
         int offset = 0;
         var beforeDT = DateTime.Now;
@@ -266,6 +276,7 @@ namespace POSLinkCommon
             if (bReadState && null != ar && ar.IsCompleted)
             {
               read = _sslStream.EndRead(ar);
+              buffer = (byte[])ar.AsyncState;
               bReadState = false;
             }
             else

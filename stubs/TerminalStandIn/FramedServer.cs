@@ -81,6 +81,10 @@ namespace TerminalStandIn
                 {
                     return;
                 }
+                if (terminal.MissesFrame())
+                {
+                    continue;
+                }
                 stream.WriteByte(Wire.Ack);
                 IList<string> replies = terminal.Respond(body, new FramedExchange(stream));
                 if (replies.Count == 0)

@@ -15,5 +15,11 @@ namespace TerminalStandIn
         /// Android-binding stand-in.
         /// </summary>
         public string PackageName { get; set; } = "com.standin.terminal";
+
+        /// <summary>
+        /// Request frames that the stand-in misses, as on a noisy line, before it takes one: each
+        /// gets no ACK, so the library sends it again after its wait.
+        /// </summary>
+        public int MissedFrames { get; set; }
     }
 }

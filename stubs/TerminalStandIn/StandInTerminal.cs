@@ -72,6 +72,22 @@ namespace TerminalStandIn
         public StandInSettings Settings { get; }
 
         /// <summary>
+        /// Whether the request frame just read is missed, counting down Settings.MissedFrames.
+        /// </summary>
+        public bool MissesFrame()
+        {
+            lock (Sync)
+            {
+                if (Settings.MissedFrames <= 0)
+                {
+                    return false;
+                }
+                Settings.MissedFrames--;
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Everything below is read and changed under this lock.
         /// </summary>
         public object Sync { get; } = new object();

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
+using POSLinkAdmin;
 using POSLinkAdmin.Const;
 using POSLinkAdmin.Util;
 using POSLinkCore.CommunicationSetting;
@@ -25,6 +26,35 @@ namespace POSLinkSemiIntegration.Tests
         public void CreditOverTls()
         {
             AssertCreditApproved(new SslSetting { Ip = "127.0.0.1", Port = StandIn.SslPort, Timeout = 5000 });
+        }
+
+        [Fact]
+        public void CreditOverTlsWhenTheTerminalMissesTheFirstFrame()
+        {
+            StandIn.Terminal.Settings.MissedFrames = 1;
+
+            AssertCreditApproved(new SslSetting { Ip = "127.0.0.1", Port = StandIn.SslPort, Timeout = 5000 });
+        }
+
+        [Fact]
+        public void ATlsHandshakeThatDoesNotFinishIsAConnectErrorOverTlsAndHttps()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            SslSetting ssl = new SslSetting { Ip = "127.0.0.1", Port = StandIn.SslPort, Timeout = 5000 };
+            HttpsSetting https = new HttpsSetting { Ip = "127.0.0.1", Port = StandIn.HttpsPort, Timeout = 5000 };
+            Terminal[] terminals = { Connect(ssl), Connect(https) };
+            ssl.Port = https.Port = ((IPEndPoint)silent.LocalEndpoint).Port;
+
+            foreach (Terminal terminal in terminals)
+            {
+                DoCreditResponse response;
+                ExecutionResult result = terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "1000" } }, out response);
+
+                Assert.Equal(ExecutionResult.Code.ConnectError, result.GetErrorCode());
+            }
+            silent.Stop();
+            Assert.Empty(StandIn.Terminal.OpenBatch);
         }
 
         [Fact]

@@ -52,6 +52,20 @@ namespace POSLinkSemiIntegration.Tests
         }
 
         [Fact]
+        public void CreditSaleOverJsonOnTlsWhenTheTerminalMissesTheFirstFrame()
+        {
+            Terminal terminal = Connect(new SslSetting { Ip = "127.0.0.1", Port = StandIn.SslPort, Timeout = 5000 });
+            StandIn.Terminal.Settings.MissedFrames = 1;
+            DoCreditResponse response;
+
+            ExecutionResult result = terminal.Transaction.DoCredit(new DoCreditRequest { TransactionType = TransactionType.SALE, AmountInformation = new AmountRequest { TransactionAmount = "2500" } }, out response);
+
+            Assert.Equal((int)POSLinkCommon.Common.ProtocalFlag.SOCKET, terminal.ProtocalFlag);
+            Assert.Equal(ExecutionResult.Code.OK, result.GetErrorCode());
+            Assert.Equal("2500", response.AmountInformation.ApprovedAmount);
+        }
+
+        [Fact]
         public void CreditSaleOverJsonOnHttpHttpsAndTheProgramsChannelAndFramedOnTheAndroidService()
         {
             CommunicationSetting[] settings =
